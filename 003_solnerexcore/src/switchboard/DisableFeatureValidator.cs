@@ -1,0 +1,19 @@
+namespace solnerex.core.switchboard {
+  using ui;
+
+  public class DisableFeatureValidator : FeatureBehaviour, ISelectableValidator {
+
+    /// <summary>
+    /// Validation fails whenever the feature is closed or no switchboard model has been set.
+    /// </summary>
+    bool ISelectableValidator.Validate() {
+      return !Bulwarked;
+    }
+
+    /// <summary>
+    /// No state to refresh; Validate reads Bulwarked directly each time.
+    /// </summary>
+    protected override void dirtyUpdate() {
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using solnerex.core.data.composition;
+using solnerex.legacy;
+
+namespace pie.code.pie.gameModules.trainerChallenge
+{
+    /// <summary>
+    /// Holds the reward array as given; it is not copied.
+    /// </summary>
+    public class PvERewardData : VersionedDataComponent
+    {
+        public RewardDefinition[] Rewards;
+
+        public PvERewardData(RewardDefinition[] Rewards)
+        {
+            this.Rewards = Rewards;
+        }
+    }
+}

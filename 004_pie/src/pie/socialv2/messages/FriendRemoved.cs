@@ -1,0 +1,19 @@
+using solnerex.core.account;
+using solnerex.core.archetypes;
+using JsonFx.Json;
+using pie.socialv2.components;
+using core.data.JSON;
+
+
+namespace pie.socialv2.messages
+{
+    /// <summary>
+    /// Pushed message naming the account that left the friend list.
+    /// </summary>
+    [SolnerexJsonMessage(false)]
+    public class FriendRemoved : NetworkMessageEvent
+    {
+        [JsonName("accountID")]
+        public AccountID accountID;
+    }
+}
