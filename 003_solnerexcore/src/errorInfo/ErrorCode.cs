@@ -1,0 +1,9 @@
+namespace solnerex.core.errorInfo
+{
+	/// <summary>
+	/// Error codes shared by several areas.
+	/// </summary>
+	public static class ErrorCode
+	{
+	}
+}
