@@ -6,7 +6,7 @@ using solnerex.core;
 using solnerex.core.deck;
 using solnerex.core.dui;
 using solnerex.core.archetypes;
-using solnerex.legacy;
+using solnerex.core.products;
 
 using PardonsClient;
 

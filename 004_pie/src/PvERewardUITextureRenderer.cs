@@ -5,7 +5,7 @@ using pie.code.pie.gameModules.trainerChallenge;
 using pie.socialv2.generators;
 using pie.code.pie.core.data.versioning;
 using solnerex.core.archetypes;
-using solnerex.legacy;
+using solnerex.core.products;
 using UnityEngine;
 
 /// <summary>

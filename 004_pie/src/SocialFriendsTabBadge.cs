@@ -1,3 +1,4 @@
+using pie.code.pie.core.data.versioning;
 using pie.ui;
 using pie.socialv2.components;
 

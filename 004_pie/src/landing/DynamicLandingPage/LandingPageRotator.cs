@@ -1,3 +1,4 @@
+using pie.code.pie.core.data.versioning;
 using UnityEngine;
 
 namespace landing.DynamicLandingPage

@@ -1,5 +1,5 @@
 using pie.socialv2.generators;
-using solnerex.legacy;
+using solnerex.core.products;
 using pie.code.pie.core.data.versioning;
 using pie.socialv2.generators;
 using pie.socialv2.enums;

@@ -1,5 +1,5 @@
 using solnerex.core.data.composition;
-using solnerex.legacy;
+using solnerex.core.products;
 
 namespace pie.code.pie.gameModules.trainerChallenge
 {

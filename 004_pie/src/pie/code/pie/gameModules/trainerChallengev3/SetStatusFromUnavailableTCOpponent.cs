@@ -1,6 +1,7 @@
 namespace pie.code.pie.gameModules.trainerChallengev3
 {
 	using UnityEngine;
+	using global::pie.code.pie.core.data.versioning;
 
 	public class SetStatusFromUnavailableTCOpponent : VersionedSubscriber<TrainerChallengeOpponentData>
 	{

@@ -5,6 +5,7 @@ namespace pie.code.pie.gameModules.ui
 
 	using solnerex.core.data.composition;
 	using solnerex.core.layout.itemlist;
+	using global::pie.code.pie.core.data.versioning;
 
 	/// <summary>
 	/// Base for item lists rebuilt from a versioned model. Subclasses fill listItemData and choose

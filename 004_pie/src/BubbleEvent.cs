@@ -1,0 +1,6 @@
+/// <summary>
+/// An event meant for the sender's parents as well.
+/// </summary>
+public class BubbleEvent : SOLNEREXEvent
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A widget that shows a text.
+/// </summary>
+public interface ITextRenderer
+{
+	string Text { get; set; }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the events models dispatch to their listeners.
+/// </summary>
+public class SOLNEREXEvent
+{
+}
