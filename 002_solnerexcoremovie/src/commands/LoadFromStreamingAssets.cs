@@ -1,6 +1,6 @@
 using System.Collections;
 using solnerex.core.commands;
-using solnerex.core.errorHandling.infos;
+using solnerex.core.errorInfo;
 using UnityEngine;
 
 namespace solnerex.core.movie.commands {

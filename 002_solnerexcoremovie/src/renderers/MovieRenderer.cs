@@ -83,7 +83,7 @@ namespace solnerex.core.movie.renderers {
                 if (Application.isMobilePlatform) {
                     loadFromStreaming = new LoadFromStreamingAssets(this.player, filePath);
                 } else
-                    loadFromStreaming = new LoadFromStreamingAssets(filePath);
+                    loadFromStreaming = new LoadFromStreamingAssets(this.player, filePath);
 
                 yield return loadFromStreaming
                     .OrHandleError(errorHandler);

@@ -1,0 +1,5 @@
+// Namespaces that the scripts import but that hold none of the types they use.
+
+namespace solnerex.core.logging
+{
+}
