@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using core.data.JSON;
 using solnerex.core.data.providers;
+using solnerex.core.wargServer;
 using UnityEngine;
 
 namespace solnerex.core.session
@@ -41,6 +42,20 @@ namespace solnerex.core.session
 		private readonly object writeLock = new object();
 		private TcpClient client;
 		private StreamWriter writer;
+
+		/// <summary>
+		/// The session's clock: the server stamps its timer messages with its UTC clock, read here
+		/// from this machine's.
+		/// </summary>
+		public SessionProvider Session
+		{
+			get { return this; }
+		}
+
+		public WargTime ServerTimeNow()
+		{
+			return WargTime.Now;
+		}
 
 		public static SessionProvider Find()
 		{
