@@ -1,7 +1,6 @@
 using System.Collections;
 
 using solnerex.core;
-using solnerex.core.util;
 
 using UnityEngine;
 

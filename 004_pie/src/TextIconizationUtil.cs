@@ -21,7 +21,7 @@ public static class TextIconizationUtil
 		{grassEnergyKey, grassEnergyValue },
 		{psychicEnergyKey, psychicEnergyValue },
 		{fireEnergyKey, fireEnergyValue },
-		{darknessEnergyKey, colorlessEnergyValue },
+		{darknessEnergyKey, darknessEnergyValue },
 		{colorlessEnergyKey, colorlessEnergyValue },
 		{fairyEnergyKey, fairyEnergyValue },
 		{dragonEnergyKey, dragonEnergyValue}
@@ -46,7 +46,7 @@ public static class TextIconizationUtil
 	const string grassEnergyValue = "playmat.energy.grass";
 	const string psychicEnergyValue = "playmat.energy.psychic";
 	const string fireEnergyValue = "playmat.energy.fire";
-	const string darknessEnergyValue = "playmat.energy.colorless";
+	const string darknessEnergyValue = "playmat.energy.darkness";
 	const string colorlessEnergyValue = "playmat.energy.colorless";
     const string fairyEnergyValue = "playmat.energy.fairy";
     const string dragonEnergyValue = "playmat.energy.dragon";
