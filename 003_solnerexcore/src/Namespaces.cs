@@ -3,3 +3,7 @@
 namespace solnerex.core.logging
 {
 }
+
+namespace solnerex.core.util
+{
+}
