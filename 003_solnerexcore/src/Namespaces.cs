@@ -7,3 +7,7 @@ namespace solnerex.core.logging
 namespace solnerex.core.util
 {
 }
+
+namespace solnerex.core.math
+{
+}
