@@ -5,5 +5,6 @@ namespace solnerex.core.errorInfo
 	/// </summary>
 	public static class ErrorCode
 	{
+		public const int SERVER_COMMUNICATION = 1000000;
 	}
 }

@@ -56,6 +56,7 @@ namespace solnerex.core.progression {
       unsafeRoots = writableRoots.AsReadOnly();
 
       sessionProvider.AddListener<SessionProvider.Disconnected>(clear);
+      sessionProvider.AddListener<SessionProvider.Connected>(requestIfNeeded);
       sessionProvider.AddListener<ScenarioDiff>(diff);
       sessionProvider.AddListener<Protobuf.Progression.AllScenarios>(initialize);
       sessionProvider.AddListener<ScenarioServerError>(serverError);
@@ -171,10 +172,12 @@ namespace solnerex.core.progression {
     }
 
     void serverError(ScenarioServerError msg) {
+      loading = false;
       errorHandler.Handle(new ErrorInfo { Code = ErrorCode.SERVER_COMMUNICATION });
     }
 
     void notAvailable(ScenarioNotAvailable msg) {
+      loading = false;
       errorHandler.Handle(new ErrorInfo { Code = ErrorCode.SERVER_COMMUNICATION });
     }
 
