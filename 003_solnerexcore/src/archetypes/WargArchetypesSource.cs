@@ -146,6 +146,7 @@ namespace solnerex.core.archetypes
                         // If the server call fails, initialized stays false even though the disk
                         // load succeeded, and the loop ends without a retry.
                         initialized = loadFromDiskSucceeded;
+                        markDirty();
                     }
                 }
 
@@ -187,6 +188,7 @@ namespace solnerex.core.archetypes
             initialized = false;
             writableAll.Clear();
             loadCommand = null;
+            markDirty();
         }
 
         private void handle(ArchetypesUpdated evt)
@@ -238,6 +240,7 @@ namespace solnerex.core.archetypes
                         }
 
                         writableAll.Remove(archetypeRemoved);
+                        keys.RemoveAll(key => new ArchetypeID(key.ToGuid()) == archetypeRemoved);
                     }
 
                     // The keys file is rewritten only if every step above succeeded; an exception
@@ -284,6 +287,7 @@ namespace solnerex.core.archetypes
                     info = new ErrorInfo { Code = 2600000, Exception = ex };
                 }
 
+                markDirty();
                 // Called on success as well, with ErrorInfo.NONE.
                 errorHandler.Handle(info);
             }
