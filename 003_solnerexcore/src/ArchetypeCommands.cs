@@ -8,6 +8,20 @@ namespace solnerex.core
 	/// </summary>
 	public static class ArchetypeCommands
 	{
+		public class GetProtobufAllArchetypesList
+		{
+			/// <summary>
+			/// The cached list's checksum; null when there is no cache.
+			/// </summary>
+			[JsonName("checksum")]
+			public string Checksum;
+
+			public GetProtobufAllArchetypesList(string checksum)
+			{
+				Checksum = checksum;
+			}
+		}
+
 		public class SaveDeck
 		{
 			[JsonName("deck")]
