@@ -1,4 +1,5 @@
 using System.Linq;
+using solnerex.core.input;
 using UnityEngine;
 
 /// <summary>
@@ -28,5 +29,13 @@ public static class GameObjectUtil
 	{
 		child.transform.SetParent(parent, false);
 		child.transform.localPosition = Vector3.zero;
+	}
+
+	/// <summary>
+	/// The T on the object of the collider under the sample, or on one above it; null if none.
+	/// </summary>
+	public static T GetInterfaceFromSample<T>(InputSample sample) where T : class
+	{
+		return sample.Hit == null ? null : sample.Hit.GetComponentInParent<T>();
 	}
 }

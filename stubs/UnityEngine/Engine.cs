@@ -48,11 +48,27 @@ namespace UnityEngine
         public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 
-    /// <summary>Key presses and mouse releases come from EngineHost.PressKey/ReleaseMouseButton.</summary>
+    /// <summary>Key presses, mouse buttons, the mouse position and touches come from EngineHost (PressKey, PressMouseButton/ReleaseMouseButton, MousePosition, Touches). A mouse is present off mobile.</summary>
     public static class Input
     {
         public static bool GetKeyDown(KeyCode key) { return EngineHost.keysDown.Contains(key); }
         public static bool GetMouseButtonUp(int button) { return EngineHost.mouseUps.Contains(button); }
+        public static bool GetMouseButton(int button) { return EngineHost.mouseHeld.Contains(button); }
+        public static bool mousePresent { get { return !Application.isMobilePlatform; } }
+        public static Vector3 mousePosition { get { return EngineHost.MousePosition; } }
+        public static Touch[] touches { get { return EngineHost.Touches.ToArray(); } }
+    }
+
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position;
+    }
+
+    /// <summary>A desktop screen's density.</summary>
+    public static class Screen
+    {
+        public static float dpi { get { return 96f; } }
     }
 
     public enum KeyCode

@@ -19,6 +19,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static readonly HashSet<int> mouseUps = new HashSet<int>();
+        internal static readonly HashSet<int> mouseHeld = new HashSet<int>();
         static readonly List<KeyValuePair<Object, float>> pending = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
         static readonly Dictionary<Tuple<Type, string>, MethodInfo[]> methods = new Dictionary<Tuple<Type, string>, MethodInfo[]>();
@@ -41,8 +42,17 @@ namespace UnityEngine
         /// <summary>Input.GetKeyDown(key) is true until the end of the next frame.</summary>
         public static void PressKey(KeyCode key) { keysDown.Add(key); }
 
-        /// <summary>Input.GetMouseButtonUp(button) is true until the end of the next frame.</summary>
-        public static void ReleaseMouseButton(int button) { mouseUps.Add(button); }
+        /// <summary>Input.GetMouseButtonUp(button) is true until the end of the next frame; Input.GetMouseButton(button) turns false.</summary>
+        public static void ReleaseMouseButton(int button) { mouseUps.Add(button); mouseHeld.Remove(button); }
+
+        /// <summary>Input.GetMouseButton(button) is true until ReleaseMouseButton(button).</summary>
+        public static void PressMouseButton(int button) { mouseHeld.Add(button); }
+
+        /// <summary>Input.mousePosition, in screen pixels.</summary>
+        public static Vector3 MousePosition { get; set; }
+
+        /// <summary>Input.touches: the fingers on the screen now.</summary>
+        public static readonly List<Touch> Touches = new List<Touch>();
 
         public static void RunFrames(int n, float deltaTime = 1f / 60f) { for (int i = 0; i < n; i++) RunFrame(deltaTime); }
 
@@ -69,7 +79,7 @@ namespace UnityEngine
             mouseUps.Clear();
         }
 
-        /// <summary>Destroys every object at once and resets time, platform, data path, resources, input and the active scene.</summary>
+        /// <summary>Destroys every object at once and resets time, platform, data path, resources, input (keys, mouse, touches) and the active scene.</summary>
         public static void Reset()
         {
             foreach (var g in objects.Where(g => (object)g.transform.parent == null).ToList()) DestroyNow(g);
@@ -79,6 +89,9 @@ namespace UnityEngine
             resources.Clear();
             keysDown.Clear();
             mouseUps.Clear();
+            mouseHeld.Clear();
+            Touches.Clear();
+            MousePosition = Vector3.zero;
             Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
             Application.platform = RuntimePlatform.WindowsPlayer;

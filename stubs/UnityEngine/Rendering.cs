@@ -38,6 +38,12 @@ namespace UnityEngine
         {
             return ViewportToWorldPoint(new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z));
         }
+
+        /// <summary>From the screen point on the camera's plane along the camera's forward.</summary>
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)), transform.forward);
+        }
     }
 
     public class Material : Object

@@ -54,7 +54,7 @@ namespace solnerex.core.ui.tooltips {
 
             // Overflow on either edge triggers the fallback side. The fallback result is used even
             // if it overflows as well, and the clamp below then keeps it on screen.
-            if (boundsRect.Right > borders.Rect.Right || borders.Rect.Left < boundsRect.Left) {
+            if (boundsRect.Right > borders.Rect.Right || boundsRect.Left < borders.Rect.Left) {
                 getScreenInfo(screenRect, fallbackAnchor, tooltipBounds, tooltipScreenBounds, distance, out boundsCenter, out boundsRect);
             }
 

@@ -1,0 +1,15 @@
+namespace solnerex.core.input
+{
+	/// <summary>
+	/// Sent by the InputManager when a press has began.
+	/// </summary>
+	public class PressStartedEvent
+	{
+		public PressStartedEvent(Press press)
+		{
+			Press = press;
+		}
+
+		public Press Press { get; private set; }
+	}
+}
