@@ -1,5 +1,5 @@
 using pie.code.pie.core.data.versioning;
-using pie.core.pie.core.data.model;
+using pie.code.pie.core.data.model;
 using pie.socialv2.components;
 using pie.socialv2.enums;
 using pie.ui;
