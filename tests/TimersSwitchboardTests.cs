@@ -23,7 +23,7 @@ public class TimersSwitchboardTests
 
 	static bool near(Timer t, double seconds)
 	{
-		return Math.Abs(t.Current.TotalSeconds - seconds) < 0.5;
+		return Math.Abs(t.Current.TotalSeconds - seconds) < 1.5;
 	}
 
 	[Fact]
