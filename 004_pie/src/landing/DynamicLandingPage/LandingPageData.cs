@@ -24,6 +24,7 @@ namespace landing.DynamicLandingPage
 				else if (model.currentMsg.pages.Length > 0)
 				{
 					index = 0;
+					markDirty();
 					return model.currentMsg.pages[0];
 				}
 				

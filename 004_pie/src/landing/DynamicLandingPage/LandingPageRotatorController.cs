@@ -81,9 +81,9 @@ namespace landing.DynamicLandingPage
 			{
 				rotateTimer = 0.0f;
 				int currentIndex = 0;
-				// Wrap to the first page after the last. For example, with 3 pages, index 1 goes
-				// to 2 and index 2 goes to 0.
-				if((model.CurrentIndex != (model.PageCount - 1)))
+				// Wrap to the first page after the last one with a rotator. For example, with 3
+				// pages, index 1 goes to 2 and index 2 goes to 0.
+				if(model.CurrentIndex < Mathf.Min(model.PageCount, rotators.Count) - 1)
 				{
 					currentIndex = model.CurrentIndex + 1;
 				}
