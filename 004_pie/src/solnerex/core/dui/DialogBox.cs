@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using solnerex.core.commands;
 using solnerex.core.notification;
 
