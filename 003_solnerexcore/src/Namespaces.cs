@@ -11,3 +11,11 @@ namespace solnerex.core.util
 namespace solnerex.core.math
 {
 }
+
+namespace solnerex.core.log
+{
+}
+
+namespace solnerex.core.unirx
+{
+}

@@ -64,7 +64,7 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 
 	private EndGameSummaryItemData adnlParamLookup(string key)
 	{
-		string description = L.LocalizeIfNeeded(key);
+		string description = key;
 		string score = string.Empty;
 
 		if (gameCompletedMessage.AdditionalParameters.ContainsKey(key))
@@ -99,7 +99,7 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 	///</summary>
 	private EndGameSummaryItemData adnlParamLookup(string key, string locKey)
 	{
-		string description = L.LocalizeIfNeeded(locKey);
+		string description = locKey;
 		string score = string.Empty;
 
 		if (gameCompletedMessage.AdditionalParameters.ContainsKey(key))
@@ -112,7 +112,8 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 
 	/// <summary>
 	/// Categories appear in a fixed order: tokens, spin wheel, deck update, boosters, archetypes.
-	/// ", " goes only between parts, added when something is already in the builder.
+	/// ", " goes only between parts, added when something is already in the builder and the part is
+	/// not empty.
 	/// </summary>
 	private string RewardSummary()
 	{
@@ -130,35 +131,39 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 		}
 		if (GameCompletedMessageUtil.HasSpinWheelReward(this.gameCompletedMessage, out SpinWheelRewardModel))
 		{
-			if (rewardStringBuilder.Length > 0)
+			string part = this.spinWheelRewards(SpinWheelRewardModel);
+			if (rewardStringBuilder.Length > 0 && part.Length > 0)
 			{
 				rewardStringBuilder.Append(", ");
 			}
-			rewardStringBuilder.Append(this.spinWheelRewards(SpinWheelRewardModel));
+			rewardStringBuilder.Append(part);
 		}
 		if (GameCompletedMessageUtil.CardRewardsCount(this.gameCompletedMessage) > 0)
 		{
-			if (rewardStringBuilder.Length > 0)
+			string part = this.deckUpdated();
+			if (rewardStringBuilder.Length > 0 && part.Length > 0)
 			{
 				rewardStringBuilder.Append(", ");
 			}
-			rewardStringBuilder.Append(this.deckUpdated());
+			rewardStringBuilder.Append(part);
 		}
 		if (GameCompletedMessageUtil.BoosterRewardsCount(this.gameCompletedMessage) > 0)
 		{
-			if (rewardStringBuilder.Length > 0)
+			string part = this.boosterPackList();
+			if (rewardStringBuilder.Length > 0 && part.Length > 0)
 			{
 				rewardStringBuilder.Append(", ");
 			}
-			rewardStringBuilder.Append(this.boosterPackList());
+			rewardStringBuilder.Append(part);
 		}
 		if (GameCompletedMessageUtil.ArchetypeRewardsCount(this.gameCompletedMessage) > 0)
 		{
-			if (rewardStringBuilder.Length > 0)
+			string part = this.archetypeRewardList();
+			if (rewardStringBuilder.Length > 0 && part.Length > 0)
 			{
 				rewardStringBuilder.Append(", ");
 			}
-			rewardStringBuilder.Append(this.archetypeRewardList());
+			rewardStringBuilder.Append(part);
 		}
 		if (rewardStringBuilder.Length > 0)
 		{
@@ -176,9 +181,8 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 			// option at SelectedIndex instead.
 			if (rewardsList.Name == "TCGameReward" || rewardsList.Name == "RandomBooster")
 			{
-				// The null check is on the reward's own product, even for RandomBooster, whose
-				// shown product comes from BonusOptions.
-				if (rewardsList.RewardProductID != null)
+				// The null check is on the product whose name is shown.
+				if ((rewardsList.Name == "RandomBooster" ? rewardsList.BonusOptions[rewardsList.SelectedIndex].RewardProductID : rewardsList.RewardProductID) != null)
 				{
 					var ProductArchetypeRewardString = string.Empty;
 
@@ -237,7 +241,7 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 
 		// "premium" applies on a win and "basic" otherwise. A tournament game overrides both with
 		// "premiumTournament".
-		string stackLevel = ((string)gameCompletedMessage.additionalParameters["GameResult"] == "Win") ? "premium" : "basic";
+		string stackLevel = ((string)gameCompletedMessage.AdditionalParameters["GameResult"] == "Win") ? "premium" : "basic";
 
 		Dictionary<string, bool> ExhaustedBonuses = matchModel.PlayerExhaustedBonusesList;
 

@@ -60,7 +60,8 @@ namespace UnityEngine
         /// <summary>
         /// Copies a GameObject hierarchy: every component's fields are copied shallowly (lists and arrays
         /// get a new container), references into the copied hierarchy point at the copies, delegates are
-        /// left as the constructor made them. Awake/OnEnable then run for the active copies.
+        /// left as the constructor made them, and so are objects of classes the engine cannot serialize.
+        /// Awake/OnEnable then run for the active copies.
         /// </summary>
         static Object Clone(Object original, Transform parent, bool worldStays, Action<Transform> pose)
         {
@@ -104,8 +105,14 @@ namespace UnityEngine
         {
             for (var k = src.GetType(); k != typeof(MonoBehaviour) && k != typeof(Behaviour) && k != typeof(Component); k = k.BaseType)
                 foreach (var f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(dst, CopyValue(f.GetValue(src), map));
+                    if (!typeof(Delegate).IsAssignableFrom(f.FieldType) && !Unserialized(f.GetValue(src))) f.SetValue(dst, CopyValue(f.GetValue(src), map));
             if (src is Behaviour) ((Behaviour)dst).enabledValue = ((Behaviour)src).enabledValue;
+        }
+
+        /// <summary>An object of a class the engine cannot serialize: the copy keeps the one its own constructor made.</summary>
+        static bool Unserialized(object v)
+        {
+            return v != null && v.GetType().IsClass && !(v is Object) && !(v is Array) && !v.GetType().IsDefined(typeof(SerializableAttribute), false);
         }
 
         static object CopyValue(object v, Dictionary<Object, Object> map)
