@@ -27,3 +27,11 @@ namespace solnerex.core.math
 namespace solnerex.core.notification
 {
 }
+
+namespace solnerex.core.log
+{
+}
+
+namespace solnerex.core.unirx
+{
+}
