@@ -74,6 +74,7 @@ public class CodeRedemptionUtil : IDisposable
 				redeemableCode.ProductID = new Guid(msg.products[productIndex]);
 		    }
 
+			redeemableCode.CouponGroup = msg.couponGroup;
 			redeemableCode.CurrentStatus = RedeemableCode.Status.Valid;
         }
 	}

@@ -9,16 +9,16 @@ namespace pie.code.pie.shopCodeRedemption
 		[SerializeField]
 		private CodeRedemptionListDataSource codeList;
 	
-		private bool cachedDisplayingValidCode;
+		private bool? cachedDisplayingValidCode;
 	
 		private void Update()
 		{
-			// This acts only when the list's validity flips, so the collider and sprite are not
-			// reapplied every frame. The collider blocks clicks while no valid code is shown.
+			// This acts on the first frame and when the list's validity flips, so the collider and
+			// sprite are not reapplied every frame. The collider blocks clicks while no valid code is shown.
 			if (cachedDisplayingValidCode != codeList.DisplayingValidCode)
 			{
 				cachedDisplayingValidCode = codeList.DisplayingValidCode;
-				GetComponent<BoxCollider>().enabled = cachedDisplayingValidCode;
+				GetComponent<BoxCollider>().enabled = cachedDisplayingValidCode.Value;
 
 				UIImageButton button = GetComponent<UIImageButton>();
 				button.target.spriteName = cachedDisplayingValidCode == false ? button.disabledSprite : button.normalSprite;

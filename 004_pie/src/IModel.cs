@@ -1,0 +1,6 @@
+/// <summary>
+/// A model a panel is given.
+/// </summary>
+public interface IModel
+{
+}
