@@ -11,3 +11,15 @@ namespace solnerex.core.util
 namespace solnerex.core.math
 {
 }
+
+namespace solnerex.core.input
+{
+}
+
+namespace solnerex.core.input.click
+{
+}
+
+namespace pie.socialv2.generators
+{
+}

@@ -27,8 +27,8 @@ public class PvERewardUITextureRenderer : VersionedSubscriber<PvERewardData>
 
     protected override void dirtyUpdate()
     {
-        // Skips indices past the end. For example, with 3 rewards this runs for indices up to 2.
-        if (model.Rewards.Length - 1 >= RewardIndex)
+        // Skips an unset index and indices past the end: with 3 rewards this runs for 0 to 2.
+        if (RewardIndex >= 0 && model.Rewards.Length - 1 >= RewardIndex)
         {
             reward = model.Rewards[RewardIndex];
             // Resets all textures first. The switch below then turns on the one this reward type
@@ -38,6 +38,7 @@ public class PvERewardUITextureRenderer : VersionedSubscriber<PvERewardData>
             NonArchetypeRewardUITexture.gameObject.SetActive(!isArchReward);
             TreasureBoxRewardUITexture.gameObject.SetActive(false);
             TokenRewardUITexture.gameObject.SetActive(false);
+            SingleCardReward.SetActive(false);
 
             switch (reward.RewardType)
             {

@@ -23,6 +23,7 @@ namespace pie.code.pie.gameModules.trainerChallenge
 
         protected override void dirtyUpdate()
         {
+            rewardTotal = 0;
             if (model.Rewards.Length > 0)
             {
                 // Archetype rewards show how many there are, but only when there is more than one.

@@ -85,6 +85,7 @@ namespace pie.code.pie.gameModules.trainerChallengev3
 					if (model.LeagueAvailable(leagueNamePair.Key))
 					{
 						model.CurrentLeague = leagueNamePair.Key;
+						previouslySelectedLeague = leagueNamePair.Key;
 					}
 					else
 					{

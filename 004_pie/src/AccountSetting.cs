@@ -1,0 +1,7 @@
+/// <summary>
+/// The settings CakeAccountSettings keeps.
+/// </summary>
+public enum AccountSetting
+{
+	PvE_LastChevronsAnimatedIndex
+}
