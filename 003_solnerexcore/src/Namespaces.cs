@@ -11,3 +11,23 @@ namespace solnerex.core.util
 namespace solnerex.core.math
 {
 }
+
+namespace solnerex.core.debugging
+{
+}
+
+namespace solnerex.core.animation.paths
+{
+}
+
+namespace pie.renderer.staticCards
+{
+}
+
+namespace pie.renderer.configData.movement
+{
+}
+
+namespace playmat.code.cake.animation.moveTypes
+{
+}

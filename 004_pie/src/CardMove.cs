@@ -28,7 +28,7 @@ public class CardMove : RenderRequester
 
 	protected override void start()
     {
-
+		register();
     }
 
     public void Play(DataComposition entity, GlobalTransform start, float duration)

@@ -73,6 +73,7 @@ public class DiscardEntityPlayArea : RenderRequester
 	protected override void awake()
 	{
 		area = GetComponent<LayoutArea>();
+		register();
 	}
 
 	public virtual void AddEntity(EntityComponent entity)
@@ -171,6 +172,7 @@ public class DiscardEntityPlayArea : RenderRequester
 			var amount = entities.Count;
 			var transformsLength = areaTransforms.Count;
 
+			managedSlots.Clear();
 			// Subclass hook that runs before any card is placed, so it can prepare managedSlots.
 			ManageSlots();
 

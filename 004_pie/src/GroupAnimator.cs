@@ -11,7 +11,7 @@ using UnityEngine;
 
 public class GroupAnimator : RenderRequester
 {
-	public Layer layer = Layer.GameplayAnimation;
+	public Layer layer = pie.match.layout.Layer.GameplayAnimation;
 
 	[SerializeField]
 	float transformBlend;

@@ -24,7 +24,7 @@ namespace pie.animation
     [RequireComponent(typeof(PathAnimator))]
     public class CurveMotion : MotionRequester
     {
-        public Layer layer = Layer.GameplayAnimation;
+        public Layer layer = pie.match.layout.Layer.GameplayAnimation;
 
         public bool paused; //Set this to use for pausing the animation from executing
         PathAnimator pathAnimator;
