@@ -35,3 +35,23 @@ namespace solnerex.core.log
 namespace solnerex.core.unirx
 {
 }
+
+namespace solnerex.core.debugging
+{
+}
+
+namespace solnerex.core.animation.paths
+{
+}
+
+namespace pie.renderer.staticCards
+{
+}
+
+namespace pie.renderer.configData.movement
+{
+}
+
+namespace playmat.code.cake.animation.moveTypes
+{
+}
