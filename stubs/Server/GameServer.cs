@@ -42,6 +42,11 @@ public partial class GameServer
 				client.BaseStream.Close();
 	}
 
+	public int ClientCount
+	{
+		get { lock (this) return clients.Count; }
+	}
+
 	/// <summary>
 	/// Sends one line to every client.
 	/// </summary>
