@@ -23,3 +23,7 @@ namespace solnerex.core.util
 namespace solnerex.core.math
 {
 }
+
+namespace solnerex.core.attribute
+{
+}

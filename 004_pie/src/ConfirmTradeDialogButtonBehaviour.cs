@@ -39,6 +39,7 @@ public class ConfirmTradeDialogButtonBehaviour : MonoBehaviour
 		{
 			model = GameManagers.GetMgr<SOLNEREXDataManager>().Get("CreateTradeModel") as CreatePrivateTradeModel;
 			isPrivateTrade = true;
+			model.CreateLot();
 		}
 
         GameManagers.GetMgr<KontagentManager>().LogKontagentMessage(new KontagentCustomEvent("Trade", (!isPrivateTrade ? "Public" : "Private") , model.GetExpirationTypeString(), "CreateOffer"));

@@ -37,7 +37,7 @@ public class CreatePrivateTradeModel : CreateTradeModel
 			AddTradePartner(friend, true, (!friend.FriendsListStatus.Ignored));
 		}
 
-		foreach (ChatUserInfo roomMember in SocialProvider.Find().GetCurrentRoomMembers())
+		foreach (ChatUserInfo roomMember in SocialProvider.Find().GetCurrentRoomMembers() ?? new List<ChatUserInfo>())
 		{
 			if (socialProvider.IsFriend(roomMember))
 			{

@@ -202,7 +202,7 @@ public abstract class CreateTradeModel : SOLNEREXModel, ITradePanelModel
 
 	public void CreateLot()
 	{
-		CreateLot(null);
+		CreateLot(tradePartner != null ? tradePartner.User.AccountID : null);
 	}
 	public virtual void CreateLot(solnerex.core.account.AccountID privateTo)
 	{

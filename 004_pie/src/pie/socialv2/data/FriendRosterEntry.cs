@@ -14,5 +14,18 @@ namespace pie.socialv2.data
 
 		[JsonName("presence")]
 		public FriendListPresence Presence;
+
+		/// <summary>
+		/// The relationship as flags, derived from Status: Ignored when the user blocks this account.
+		/// </summary>
+		public Flags FriendsListStatus
+		{
+			get { return new Flags { Ignored = Status == FriendListStatus.Blocking }; }
+		}
+
+		public struct Flags
+		{
+			public bool Ignored;
+		}
 	}
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// A model behind the trade panel.
+/// </summary>
+public interface ITradePanelModel
+{
+}
