@@ -55,3 +55,7 @@ namespace pie.renderer.configData.movement
 namespace playmat.code.cake.animation.moveTypes
 {
 }
+
+namespace solnerex.core.attribute
+{
+}
