@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
+using landing.DynamicLandingPage;
 using Newtonsoft.Json;
+using pie.socialv2;
+using pie.socialv2.generators;
+using playmat.code.cake.components;
 using solnerex.core.abilities;
 using solnerex.core.achievements;
 using solnerex.core.achievements.status;
@@ -10,10 +14,12 @@ using solnerex.core.commands;
 using solnerex.core.data.async;
 using solnerex.core.deck;
 using solnerex.core.draft;
+using solnerex.core.input;
 using solnerex.core.match;
 using solnerex.core.match.data;
 using solnerex.core.match.messages;
 using solnerex.core.progression;
+using solnerex.core.rendererManagement;
 using solnerex.core.session;
 using solnerex.core.switchboard;
 using solnerex.core.timers;
@@ -36,6 +42,9 @@ public class GameStart : MonoBehaviour
 	public WargAchievementsSource Achievements;
 	public FeatureSwitchboard Features;
 
+	private IAsyncData[] sources;
+	private readonly Dictionary<IAsyncData, ulong?> logged = new Dictionary<IAsyncData, ulong?>();
+
 	private void Awake()
 	{
 		string strings = Path.Combine(Application.streamingAssetsPath, "strings.json");
@@ -48,6 +57,10 @@ public class GameStart : MonoBehaviour
 		gameObject.AddComponent<SOLNEREXDataManager>();
 		gameObject.AddComponent<PopupManagerBehaviour>();
 		gameObject.AddComponent<KontagentManager>();
+		gameObject.AddComponent<CommandCenter>();
+		gameObject.AddComponent<InputManager>();
+		gameObject.AddComponent<NewCollectionItems>();
+		new PieUserModel();
 
 		Archetypes = gameObject.AddComponent<Archetypes>();
 		Archetypes.SetSource(new WargArchetypesSource(Session, executor, ArchetypesManager.Instance));
@@ -61,6 +74,7 @@ public class GameStart : MonoBehaviour
 		Drafts = gameObject.AddComponent<DraftProvider>();
 		Drafts.SetSource(new WargDraftSource(Drafts, Session));
 		Decks = new WargDecksSource(Session, new DeckFactory());
+		new DeckModel(Decks);
 		Abilities = new WargAbilitiesSource(Session, new AbilityFactory());
 		Achievements = new WargAchievementsSource(gameObject.AddComponent<AchievementStatuses>(), Session, new AchievementFactory());
 		Features = gameObject.AddComponent<FeatureSwitchboard>();
@@ -68,17 +82,52 @@ public class GameStart : MonoBehaviour
 		gameObject.AddComponent<GameMessageQueue>();
 		gameObject.AddComponent<GameMessageListener>();
 		gameObject.AddComponent<EntitiesProvider>();
+		gameObject.AddComponent<RendererManager>();
+		gameObject.AddComponent<PlaymatProvider>();
+		new MatchModel();
+		new MatchCompletedModel();
 
+		new SocialGenerator(gameObject.AddComponent<SocialProvider>());
+		new LandingPageModel(Session);
+		new ShopStateModel(Session);
+		new TournamentStateModel(Session);
+		new TradeStateModel(Session);
+		new PieDynamicConfig(Session);
+
+		sources = new IAsyncData[] { Archetypes, Collection, Timers, Scenarios, Drafts, Decks, Abilities, Achievements, Features };
 		Session.AddListener<SessionProvider.Connected>(request);
 		Session.Connect();
 	}
 
 	/// <summary>
-	/// On each connect, asks every source for its data.
+	/// Logs each source as it loads, changes or is cleared.
+	/// </summary>
+	private void Update()
+	{
+		foreach (IAsyncData data in sources)
+		{
+			IVersionedModel versioned = data as IVersionedModel;
+			ulong? version = data.Initialized ? (versioned == null ? 0 : versioned.Version) : (ulong?)null;
+			ulong? before;
+			logged.TryGetValue(data, out before);
+			if (version != before)
+			{
+				logged[data] = version;
+				Debug.Log(data.GetType().Name + (version == null ? " cleared" : before == null ? " loaded" : " changed"));
+			}
+		}
+	}
+
+	/// <summary>
+	/// On each connect, asks every source and model for its data.
 	/// </summary>
 	private void request()
 	{
-		foreach (IAsyncData data in new IAsyncData[] { Archetypes, Collection, Timers, Scenarios, Drafts, Decks, Abilities, Achievements, Features })
+		Debug.Log("Session connected to " + SessionProvider.Address);
+		foreach (IAsyncData data in sources)
 			data.Request();
+		foreach (string name in new[] { "GetLandingPage", "GetShopState", "GetTournamentState", "GetTradeState", "GetDynamicConfig" })
+			Session.WriteSimpleMessage(name);
+		Session.Write(SocialServerMessages.GetFriendRoster());
 	}
 }

@@ -89,7 +89,9 @@ namespace solnerex.core.session
 			}
 			catch (Exception e)
 			{
-				Debug.LogWarning("Session: " + e.Message);
+				// A connection closed by OnDestroy ends here too, and is no failure.
+				if (client == connecting)
+					Debug.LogWarning("Session: " + e.Message);
 			}
 			lock (writeLock)
 				writer = null;
@@ -206,8 +208,10 @@ namespace solnerex.core.session
 
 		private void OnDestroy()
 		{
-			if (client != null)
-				client.Close();
+			TcpClient closing = client;
+			client = null;
+			if (closing != null)
+				closing.Close();
 		}
 	}
 }

@@ -1,0 +1,9 @@
+namespace solnerex.core.layout.itemlist
+{
+	/// <summary>
+	/// One entry of an ItemList.
+	/// </summary>
+	public class ScalingItem
+	{
+	}
+}
