@@ -26,7 +26,7 @@ public class MovieTests : IHandleErrorInfo
 		executor = go.AddComponent<CommandExecutor>();
 	}
 
-	public void Handle(ErrorInfo info)
+	void IHandleErrorInfo.Handle(ErrorInfo info)
 	{
 		errors.Add(info);
 	}
