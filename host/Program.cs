@@ -12,6 +12,8 @@ public static class Program
 	{
 		if (args.Length > 0)
 			SessionProvider.Address = args[0];
+		// The game's saved data (the archetype cache) stays beside the host between runs.
+		EngineHost.PersistentDataPath = System.IO.Path.Combine(AppContext.BaseDirectory, "data");
 		var stop = new ManualResetEventSlim();
 		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
 
