@@ -103,10 +103,12 @@ namespace solnerex.core.session
 			object next;
 			while (incoming.TryDequeue(out next))
 			{
-				if (next is Connected)
-					Initialized = true;
-				else if (next is Disconnected)
-					Initialized = false;
+				// Version counts the connects and disconnects.
+				if (next is Connected || next is Disconnected)
+				{
+					Initialized = next is Connected;
+					++Version;
+				}
 				object message = next is string ? read((string)next) : next;
 				if (message != null)
 					dispatch(message);
