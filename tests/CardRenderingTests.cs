@@ -38,11 +38,6 @@ public class CardRenderingTests
 		return manager.Cards[card].Transform.position;
 	}
 
-	static void set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-	}
-
 	[Fact]
 	public void CardMoveEasesTheCardToItsPlaceAndGoes()
 	{
@@ -95,13 +90,13 @@ public class CardRenderingTests
 				anchors[i].SetParent(prefab.transform);
 				anchors[i].position = new Vector3(i, words.Length, 0f);
 			}
-			set(animator, "anchors", anchors);
+			Harness.Set(animator, "anchors", anchors);
 			return new GroupAnimatorProvider.GroupAnimationData { pattern = words, groupAnimatorPrefab = animator };
 		};
 		var go = new GameObject("provider");
 		go.SetActive(false);
 		var provider = go.AddComponent<GroupAnimatorProvider>();
-		set(provider, "groupAnimators", new[] { pattern("attack"), pattern("attack damage") });
+		Harness.Set(provider, "groupAnimators", new[] { pattern("attack"), pattern("attack damage") });
 		go.SetActive(true);
 
 		GroupAnimator group = provider.GetAnimatorFor(new Stack<string>(new[] { "attack", "block", "damage" }));
@@ -164,7 +159,7 @@ public class CardRenderingTests
 		go.AddComponent<PipsAnchorPositionController>().EnergyPipAnchor = particles.transform;
 		var reference = new GameObject("reference");
 		reference.transform.rotation = Quaternion.Euler(30f, 0f, 0f);
-		set(go.AddComponent<PlanarBillboard>(), "referenceObject", reference);
+		Harness.Set(go.AddComponent<PlanarBillboard>(), "referenceObject", reference);
 		EngineHost.RunFrames(120);
 		Assert.Same(particles.transform, pips.EnergyPipAnchor);
 		Assert.Equal(reference.transform.forward, go.transform.forward);
@@ -177,8 +172,8 @@ public class CardRenderingTests
 		var anchor = new GameObject("anchor").transform;
 		anchor.position = new Vector3(5f, 0f, 0f);
 		var provider = new GameObject("transforms").AddComponent<GlobalTransformProvider>();
-		set(provider, "globalTransforms", new[] { new GlobalTransformProvider.GlobalTransformData { pattern = "damage", transform = anchor } });
-		set(provider, "defaultTransform", new GameObject("default").transform);
+		Harness.Set(provider, "globalTransforms", new[] { new GlobalTransformProvider.GlobalTransformData { pattern = "damage", transform = anchor } });
+		Harness.Set(provider, "defaultTransform", new GameObject("default").transform);
 
 		Assert.Equal(anchor.position, provider.GetTransformFor(new Stack<string>(new[] { "damage", "attack" })).position);
 		Assert.Equal(Vector3.zero, provider.GetTransformFor(new Stack<string>(new[] { "heal" })).position);

@@ -54,19 +54,6 @@ public class ItemListTests
 		}
 	}
 
-	static void set(object target, string field, object value)
-	{
-		for (System.Type t = target.GetType(); ; t = t.BaseType)
-		{
-			var f = t.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return;
-			}
-		}
-	}
-
 	[Fact]
 	public void ListShowsItsModelAndItsItemsAnswerHoverAndClick()
 	{
@@ -84,17 +71,17 @@ public class ItemListTests
 			item.transform.SetParent(list.transform, false);
 			item.transform.position = new Vector3(i * 3, 0, 5);
 			item.gameObject.AddComponent<BoxCollider>();
-			set(item, "mouseOverHighlight", item.gameObject.AddComponent<UISprite>());
+			Harness.Set(item, "mouseOverHighlight", item.gameObject.AddComponent<UISprite>());
 			items.Add(item);
 		}
 		var source = provider.gameObject.AddComponent<Source>();
-		set(source, "list", list);
+		Harness.Set(source, "list", list);
 		var left = new GameObject("left");
-		set(source, "LeftScrollButton", left);
-		set(source, "RightScrollButton", new GameObject("right"));
+		Harness.Set(source, "LeftScrollButton", left);
+		Harness.Set(source, "RightScrollButton", new GameObject("right"));
 		var leftShadow = new GameObject("shadowLeft").AddComponent<UISprite>();
-		set(source, "ShadowSpriteLeft", leftShadow);
-		set(source, "ShadowSpriteRight", new GameObject("shadowRight").AddComponent<UISprite>());
+		Harness.Set(source, "ShadowSpriteLeft", leftShadow);
+		Harness.Set(source, "ShadowSpriteRight", new GameObject("shadowRight").AddComponent<UISprite>());
 
 		entries.Set(2);
 		EngineHost.RunFrames(60);

@@ -34,11 +34,6 @@ public class LandingTests
 		server.Push(line.Replace('\'', '"'));
 	}
 
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-	}
-
 	/// <summary>
 	/// The services the landing page looks up, the server stand-in with this data, and its session.
 	/// </summary>
@@ -73,14 +68,14 @@ public class LandingTests
 		var session = Start("{'GetLandingPage':[" + Message(string.Join(",", Enumerable.Repeat("{}", pages))) + "]}");
 		var model = Pages(session, pages);
 		var dot = new GameObject("dot");
-		Set(dot.AddComponent(Landing("LandingPageRotator")), "checkbox", dot.AddComponent<UICheckbox>());
+		Harness.Set(dot.AddComponent(Landing("LandingPageRotator")), "checkbox", dot.AddComponent<UICheckbox>());
 		EngineHost.RegisterResource("landing/dot", dot);
 		var root = new GameObject("landing");
 		root.AddComponent<SubscriptionProvider>();
 		root.AddComponent(Landing("LandingPageRoot"));
 		var controller = root.AddComponent(Landing("LandingPageRotatorController"));
-		Set(controller, "grid", root.AddComponent<UIJustifiedGrid>());
-		Set(controller, "rotatorPrefab", "landing/dot");
+		Harness.Set(controller, "grid", root.AddComponent<UIJustifiedGrid>());
+		Harness.Set(controller, "rotatorPrefab", "landing/dot");
 		Func<int> shown = () => Array.FindIndex(root.GetComponentsInChildren<UICheckbox>(true), c => c.isChecked);
 
 		EngineHost.RunFrame(0.25f);
@@ -158,7 +153,7 @@ public class LandingTests
 
 		var view = new GameObject("landingView");
 		var texture = view.AddComponent<UITexture>();
-		Set(view.AddComponent<LandingViewLogoLoader>(), "assetBundleTexture", view.AddComponent<AssetBundleTexture>());
+		Harness.Set(view.AddComponent<LandingViewLogoLoader>(), "assetBundleTexture", view.AddComponent<AssetBundleTexture>());
 		view.AddComponent<LandingViewMediator>();
 		Assert.Equal(new[] { "LANDING_PAGE_OPEN" }, heard.signals);
 		EngineHost.RunFrame();

@@ -25,11 +25,6 @@ public class PopupsTests
 		return go.AddComponent<T>();
 	}
 
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
-	}
-
 	[Theory]
 	[InlineData(DialogResult.OK, true)]
 	[InlineData(DialogResult.Cancel, false)]
@@ -96,9 +91,9 @@ public class PopupsTests
 	{
 		EngineHost.Reset();
 		var popin = Add<AbilityPopinRenderer>("popin");
-		Set(popin, "BackgroundFrame", popin.gameObject.AddComponent<UISprite>());
-		Set(popin, "Label", popin.gameObject.AddComponent<PieFTPTextArea>());
-		Set(popin, "animator", popin.gameObject.AddComponent<Animator>());
+		Harness.Set(popin, "BackgroundFrame", popin.gameObject.AddComponent<UISprite>());
+		Harness.Set(popin, "Label", popin.gameObject.AddComponent<PieFTPTextArea>());
+		Harness.Set(popin, "animator", popin.gameObject.AddComponent<Animator>());
 
 		popin.PopIn("frame", "Burn", opponentAttack);
 

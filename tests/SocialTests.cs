@@ -50,7 +50,7 @@ public class SocialTests
 	{
 		Component component = panel.AddComponent(typeof(SocialProvider).Assembly.GetType(type));
 		if (field != null)
-			component.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(component, value);
+			Harness.Set(component, field, value);
 		return component;
 	}
 

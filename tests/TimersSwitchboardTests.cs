@@ -84,21 +84,8 @@ public class TimersSwitchboardTests
 	static T view<T>(string feature) where T : Component
 	{
 		var v = new GameObject(typeof(T).Name).AddComponent<T>();
-		set(v, "Feature", feature);
+		Harness.Set(v, "Feature", feature);
 		return v;
-	}
-
-	static void set(object target, string field, object value)
-	{
-		for (Type t = target.GetType(); ; t = t.BaseType)
-		{
-			var f = t.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return;
-			}
-		}
 	}
 
 	static string feature(string name, string feature, RuntimePlatform platform)
@@ -118,16 +105,16 @@ public class TimersSwitchboardTests
 		var button = view<DisableFeatureButton>("chat").GetComponent<Selectable>();
 		var validated = view<DisableFeatureValidator>("chat").gameObject.AddComponent<SelectableValidator>().GetComponent<Selectable>();
 		var tooltipChange = view<DisabledFeatureTooltipChange>("chat");
-		set(tooltipChange, "disabledTooltip", "closed");
+		Harness.Set(tooltipChange, "disabledTooltip", "closed");
 		var tooltip = tooltipChange.GetComponent<StringTooltipSource>();
 		tooltip.TooltipString = "Chat";
 		var events = new List<bool>();
 		view<EventsForFeatureState>("chat").OnFeatureStateChange.AddListener(events.Add);
 		var panel = new GameObject("panel");
 		var objectView = new GameObject("objectView").AddComponent(typeof(FeatureBehaviour).Assembly.GetType("solnerex.core.switchboard.FeatureGameObject"));
-		set(objectView, "Feature", "chat");
-		set(objectView, "featureObject", panel);
-		set(objectView, "EnabledWithFeature", true);
+		Harness.Set(objectView, "Feature", "chat");
+		Harness.Set(objectView, "featureObject", panel);
+		Harness.Set(objectView, "EnabledWithFeature", true);
 		panel.SetActive(false);
 
 		Harness.Assert(() => board.Initialized && button.interactable && validated.interactable && panel.activeSelf);

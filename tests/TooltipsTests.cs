@@ -11,15 +11,6 @@ using Source = solnerex.core.ui.ugui.tooltips.ITooltipSource;
 
 public class TooltipsTests
 {
-	static void set(object target, string field, object value)
-	{
-		for (var t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) { f.SetValue(target, value); return; }
-		}
-	}
-
 	static object data(object source) { return ((Source)source).Data; }
 
 	static Camera camera()
@@ -34,11 +25,11 @@ public class TooltipsTests
 	{
 		EngineHost.Reset();
 		var selectable = new GameObject("a").AddComponent<SelectableStringTooltipSource>();
-		set(selectable, "tooltipString", "on");
-		set(selectable, "disabledTooltipString", "off");
+		Harness.Set(selectable, "tooltipString", "on");
+		Harness.Set(selectable, "disabledTooltipString", "off");
 		var button = new GameObject("b").AddComponent<InteractableButtonTooltipSource>();
 		button.TooltipString = "go";
-		set(button, "disabledTooltipString", "locked");
+		Harness.Set(button, "disabledTooltipString", "locked");
 		var toggle = new GameObject("c").AddComponent<ToggleActiveTooltipSource>();
 		toggle.TooltipString = "shown";
 		toggle.DisabledTooltipString = "hidden";

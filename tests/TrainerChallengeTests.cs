@@ -50,11 +50,6 @@ public class TrainerChallengeTests
 		return go.AddComponent<T>();
 	}
 
-	static void Set(object target, string field, object value, Type type = null)
-	{
-		(type ?? target.GetType()).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-	}
-
 	/// <summary>
 	/// The scenario tree, requested before the session connects.
 	/// </summary>
@@ -96,9 +91,9 @@ public class TrainerChallengeTests
 	{
 		scenarios();
 		var provider = new GameObject("tc").AddComponent<SubscriptionProvider>();
-		Set(provider.gameObject.AddComponent<SetupInitialTCLeagueDisplay>(), "provider", provider);
+		Harness.Set(provider.gameObject.AddComponent<SetupInitialTCLeagueDisplay>(), "provider", provider);
 		var list = Add<FTPPopupList>("league", provider.gameObject);
-		Set(list.gameObject.AddComponent<TCLeagueDropdownDisplay>(), "popupList", list, typeof(DropdownWithResizedImageLabels<TCDisplayData>));
+		Harness.Set(list.gameObject.AddComponent<TCLeagueDropdownDisplay>(), "popupList", list);
 		EngineHost.RunFrames(3);
 		Assert.Null(provider.Data);
 
@@ -127,7 +122,7 @@ public class TrainerChallengeTests
 		provider.Data = new DataComposition(new TrainerChallengeOpponentData(tree.All[new ScenarioID(C)]));
 		var marker = new GameObject("lock");
 		marker.SetActive(false);
-		Set(Add<SetStatusFromUnavailableTCOpponent>("status", provider.gameObject), "objectsToSet", new[] { marker });
+		Harness.Set(Add<SetStatusFromUnavailableTCOpponent>("status", provider.gameObject), "objectsToSet", new[] { marker });
 
 		EngineHost.RunFrame();
 		Assert.True(marker.activeSelf);
@@ -213,7 +208,7 @@ public class TrainerChallengeTests
 		var row = new GameObject("row").AddComponent<SubscriptionProvider>();
 		var view = new GameObject("card").AddComponent<SubscriptionProvider>();
 		var renderer = Add<PvERewardCardRenderer>("reward", row.gameObject);
-		Set(renderer, "card", view, typeof(pie.code.pie.gameModules.versus.ChevronRewardCardRenderer<PvERewardData>));
+		Harness.Set(renderer, "card", view);
 		renderer.RewardID = new ArchetypeID(Card);
 		var dark = new SelectedData<bool>(true);
 		renderer.darkenData = dark;
