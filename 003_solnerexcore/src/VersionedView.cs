@@ -27,9 +27,12 @@ namespace solnerex.core
 
 		private void Update()
 		{
-			if (model != null && shownVersion != model.Version)
+			if (model == null)
+				return;
+			ulong version = model.Version;
+			if (shownVersion != version)
 			{
-				shownVersion = model.Version;
+				shownVersion = version;
 				dirtyUpdate();
 			}
 		}

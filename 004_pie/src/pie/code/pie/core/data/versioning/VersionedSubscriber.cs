@@ -64,9 +64,12 @@ namespace pie.code.pie.core.data.versioning
 				if (model != null)
 					modelChanged();
 			}
-			if (model != null && lastVersion != version)
+			if (model == null)
+				return;
+			ulong current = version;
+			if (lastVersion != current)
 			{
-				lastVersion = version;
+				lastVersion = current;
 				dirtyUpdate();
 			}
 		}
