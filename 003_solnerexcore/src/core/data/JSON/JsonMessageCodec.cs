@@ -18,7 +18,7 @@ namespace core.data.JSON
 	/// </summary>
 	public static class JsonMessageCodec
 	{
-		private static readonly Assembly assembly = typeof(NetworkMessageEvent).Assembly;
+		private static readonly Type[] allTypes = typeof(NetworkMessageEvent).Assembly.GetTypes();
 		private static readonly Dictionary<string, Type> messageTypes = findMessageTypes();
 
 		public static readonly JsonSerializer Serializer = JsonSerializer.Create(new JsonSerializerSettings
@@ -74,7 +74,7 @@ namespace core.data.JSON
 		private static Dictionary<string, Type> findMessageTypes()
 		{
 			var types = new Dictionary<string, Type>();
-			foreach (Type type in assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsNested))
+			foreach (Type type in allTypes.Where(t => t.IsClass && !t.IsAbstract && !t.IsNested))
 			{
 				bool message = typeof(NetworkMessageEvent).IsAssignableFrom(type) || type.IsDefined(typeof(SolnerexJsonMessageAttribute), false) || type.IsDefined(typeof(SolnerexJsonEffectAttribute), false);
 				bool protobuf = type.Namespace != null && type.Namespace.StartsWith("solnerex.Protobuf");
@@ -169,7 +169,7 @@ namespace core.data.JSON
 				if (token.Type == JTokenType.Null)
 					return null;
 				string name = (string)token[objectType.GetCustomAttribute<TypeHintingAttribute>().Field];
-				Type concrete = assembly.GetTypes().First(t => t.Name == name && objectType.IsAssignableFrom(t));
+				Type concrete = allTypes.First(t => t.Name == name && objectType.IsAssignableFrom(t));
 				return token.ToObject(concrete, serializer);
 			}
 
