@@ -110,7 +110,7 @@ public class LandingTests
 	public void SceneActionFollowsItsSwitchesOnTheirSignal(string scene, string message, string switches, bool available)
 	{
 		var session = Start("{'GetLandingPage':[" + Message("{'action':{'type':'NavigateToScene','scene':'" + scene + "'}}") + "]}");
-		new PieUserModel().userFlags.CanTrade = true;
+		new PieUserModel(session).userFlags.CanTrade = true;
 		new ShopStateModel(session);
 		new TournamentStateModel(session);
 		new TradeStateModel(session);
@@ -129,8 +129,7 @@ public class LandingTests
 	[InlineData(true, "", 1)]
 	public void SceneCommandOpensTheSceneOrPromptsADeviceAccountToUpgrade(bool deviceId, string sceneShown, int prompts)
 	{
-		Start("{}");
-		new PieUserModel().isDeviceIDAccount = deviceId;
+		new PieUserModel(Start("{}")).isDeviceIDAccount = deviceId;
 		EngineHost.RegisterResource(UpgradeAccountPromptCommand.Prefab, new GameObject("prompt"));
 
 		CommandUtil.Execute(new NavigateToScene { scene = "Shop" }.CreateCommand());

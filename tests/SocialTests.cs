@@ -12,7 +12,7 @@ using Xunit;
 
 public class SocialTests
 {
-	private const string data = @"{""user"": {""accountID"": ""me"", ""displayName"": ""Me""},
+	private const string data = @"{""GetUserInfo"": [{""name"": ""UserInfo"", ""value"": {""accountID"": ""me"", ""displayName"": ""Me""}}],
 		""GetFriendRoster"": [{""name"": ""FriendRoster"", ""value"": {""roster"": [
 			{""accountID"": ""a1"", ""displayName"": ""Alice"", ""status"": ""Friends""},
 			{""accountID"": ""a2"", ""displayName"": ""Alfred"", ""status"": ""Friends""},
@@ -31,11 +31,11 @@ public class SocialTests
 	private void start(bool canChat = true)
 	{
 		server = Harness.StartServer(data);
-		Harness.Connect();
+		var session = Harness.Connect();
 		var services = new GameObject("services");
 		services.AddComponent<MessageCenterBehaviour>();
 		services.AddComponent<SOLNEREXDataManager>();
-		user = new PieUserModel { AccountID = new AccountID("me") };
+		user = new PieUserModel(session) { AccountID = new AccountID("me") };
 		user.userFlags.CanChat = canChat;
 		social = services.AddComponent<SocialProvider>();
 		generator = new SocialGenerator(social);

@@ -32,14 +32,14 @@ public class TradeTests
 	private void start()
 	{
 		server = Harness.StartServer(data);
-		Harness.Connect();
+		var session = Harness.Connect();
 		var services = new GameObject("services");
 		services.AddComponent<MessageCenterBehaviour>();
 		services.AddComponent<SOLNEREXDataManager>();
 		services.AddComponent<KontagentManager>();
 		popups = services.AddComponent<PopupManagerBehaviour>();
 		social = services.AddComponent<SocialProvider>();
-		new PieUserModel();
+		new PieUserModel(session);
 		new SocialGenerator(social);
 		MessageCenterBehaviour.Instance.SendMessage(SocialServerMessages.GetFriendRoster());
 		Harness.Assert(() => social.FriendsList.List.Count == 1);

@@ -60,7 +60,7 @@ public class GameStart : MonoBehaviour
 		gameObject.AddComponent<CommandCenter>();
 		gameObject.AddComponent<InputManager>();
 		gameObject.AddComponent<NewCollectionItems>();
-		new PieUserModel();
+		new PieUserModel(Session);
 
 		Archetypes = gameObject.AddComponent<Archetypes>();
 		Archetypes.SetSource(new WargArchetypesSource(Session, executor, ArchetypesManager.Instance));
@@ -126,7 +126,7 @@ public class GameStart : MonoBehaviour
 		Debug.Log("Session connected to " + SessionProvider.Address);
 		foreach (IAsyncData data in sources)
 			data.Request();
-		foreach (string name in new[] { "GetLandingPage", "GetShopState", "GetTournamentState", "GetTradeState", "GetDynamicConfig" })
+		foreach (string name in new[] { "GetUserInfo", "GetLandingPage", "GetShopState", "GetTournamentState", "GetTradeState", "GetDynamicConfig" })
 			Session.WriteSimpleMessage(name);
 		Session.Write(SocialServerMessages.GetFriendRoster());
 	}

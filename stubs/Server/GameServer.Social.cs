@@ -1,6 +1,6 @@
-// Stands in for the game server's friends and chat. Data["user"] is the connected player's
-// ChatUserInfo, Data["rooms"] maps a room id to its members; the roster is the FriendRoster message
-// held under "GetFriendRoster". Presence and invitations are pushed by hand.
+// Stands in for the game server's friends and chat. The connected player is the UserInfo
+// message held under "GetUserInfo", Data["rooms"] maps a room id to its members; the roster is
+// the FriendRoster message held under "GetFriendRoster". Presence and invitations are pushed by hand.
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
@@ -24,16 +24,16 @@ public partial class GameServer
 		JArray members = roomMembers((string)value["roomID"]);
 		foreach (JToken member in members)
 			send(client, "NotifyJoin", new JObject { { "roomID", value["roomID"] }, { "userInfo", member } });
-		members.Add(Data["user"]);
-		pushSocial("NotifyJoin", new JObject { { "roomID", value["roomID"] }, { "userInfo", Data["user"] } });
+		members.Add(user);
+		pushSocial("NotifyJoin", new JObject { { "roomID", value["roomID"] }, { "userInfo", user } });
 	}
 
 	private void OnLeaveRoom(StreamWriter client, JToken value)
 	{
 		JArray members = roomMembers((string)value["roomID"]);
-		foreach (JToken member in members.Where(m => (string)m["accountID"] == (string)Data["user"]["accountID"]).ToList())
+		foreach (JToken member in members.Where(m => (string)m["accountID"] == (string)user["accountID"]).ToList())
 			member.Remove();
-		pushSocial("NotifyLeave", new JObject { { "roomID", value["roomID"] }, { "accountID", Data["user"]["accountID"] } });
+		pushSocial("NotifyLeave", new JObject { { "roomID", value["roomID"] }, { "accountID", user["accountID"] } });
 	}
 
 	/// <summary>
@@ -41,8 +41,13 @@ public partial class GameServer
 	/// </summary>
 	private void OnChat(StreamWriter client, JToken value)
 	{
-		if (roomMembers((string)value["roomID"]).Any(m => (string)m["accountID"] == (string)Data["user"]["accountID"]))
-			pushSocial("NotifyChat", new JObject { { "roomID", value["roomID"] }, { "userInfo", Data["user"] }, { "message", value["message"] } });
+		if (roomMembers((string)value["roomID"]).Any(m => (string)m["accountID"] == (string)user["accountID"]))
+			pushSocial("NotifyChat", new JObject { { "roomID", value["roomID"] }, { "userInfo", user }, { "message", value["message"] } });
+	}
+
+	private JToken user
+	{
+		get { return Data["GetUserInfo"][0]["value"]; }
 	}
 
 	private JArray roomMembers(string roomID)
