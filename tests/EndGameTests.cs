@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Newtonsoft.Json;
 using PardonsClient;
+using solnerex.core.account;
 using solnerex.core.archetypes;
 using solnerex.core.commands;
 using solnerex.core.data.async;
@@ -56,7 +58,7 @@ public class EndGameTests : IDisposable
 		decks.Request();
 		Harness.Assert(() => archetypes.Initialized && decks.Initialized);
 		go.AddComponent<SOLNEREXDataManager>();
-		new MatchCompletedModel();
+		new MatchCompletedModel(session);
 		new MatchModel().PlayerExhaustedBonusesList["premiumRewardSpinWheel_1"] = false;
 		new DeckModel((IDeckSource)decks);
 		receiver = new GameObject("receiver").AddComponent<Receiver>();
@@ -80,6 +82,18 @@ public class EndGameTests : IDisposable
 	/// </summary>
 	T tab<T>(string message) where T : DuiTabPanel
 	{
+		T panel = tab<T>();
+		GameCompletedMessage received = null;
+		session.AddListener<GameCompletedMessage>(m => received = m);
+		server.Push("{\"name\":\"GameCompletedMessage\",\"value\":" + message.Replace('\'', '"') + "}");
+		Harness.Assert(() => received != null);
+		typeof(T).GetMethod("Init").Invoke(panel, new object[] { received });
+		EngineHost.RunFrames(2);
+		return panel;
+	}
+
+	T tab<T>() where T : DuiTabPanel
+	{
 		var panel = (T)withLabels(new GameObject(typeof(T).Name), typeof(T));
 		FieldInfo sourceField = typeof(T).GetField("DataSource");
 		var source = withLabels(new GameObject("list"), sourceField.FieldType);
@@ -90,13 +104,6 @@ public class EndGameTests : IDisposable
 		EngineHost.RegisterResource("row", row.gameObject);
 		source.GetType().GetField("ItemRenderer").SetValue(source, row);
 		sourceField.SetValue(panel, source);
-
-		GameCompletedMessage received = null;
-		session.AddListener<GameCompletedMessage>(m => received = m);
-		server.Push("{\"name\":\"GameCompletedMessage\",\"value\":" + message.Replace('\'', '"') + "}");
-		Harness.Assert(() => received != null);
-		typeof(T).GetMethod("Init").Invoke(panel, new object[] { received });
-		EngineHost.RunFrames(2);
 		return panel;
 	}
 
@@ -161,5 +168,32 @@ public class EndGameTests : IDisposable
 			+ "{'name':'RandomBooster','rewardType':'Booster','selectedIndex':0,'bonusOptions':[{'rewardProductID':'" + Boosty + "'}]},{'name':'ArchetypeReward','rewardType':'Archetype','rewardProductID':'" + Drake + "'}]}");
 
 		Assert.Equal("playmat.endofgame.rewardsummary.scoreheader|Token x3, Boosty, Drake", texts(panel).Last());
+	}
+
+	/// <summary>
+	/// The dialog with its tabs, the player's account and the game's string table; the match's end then
+	/// the game's report, as the README's example types them into the server.
+	/// </summary>
+	[Theory]
+	[InlineData("me", "Your opponent took all their prize cards")]
+	[InlineData("them", "You took all your prize cards")]
+	public void DialogFillsItsTabsWhenTheGameEnds(string loser, string result)
+	{
+		new PieUserModel(session).AccountID = new AccountID("me");
+		JsonConvert.PopulateObject(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "strings.json")), L.Strings);
+		var dialog = new GameObject("dialog").AddComponent<EndGameDialog>();
+		dialog.ScoreTab = tab<EndGameScoreTabPanel>();
+		dialog.StatsTab = tab<EndGameStatsTabPanel>();
+		dialog.SummaryTab = tab<EndGameSummaryTabPanel>();
+		EngineHost.RunFrame();
+
+		server.Push(("{'name':'MatchGameEnded','value':{'gameID':'g','winnerList':['x'],'loserMap':{'" + loser + "':'Prizes'},'gameNumber':1}}").Replace('\'', '"'));
+		server.Push("{'name':'GameCompletedMessage','value':{'additionalParameters':{'playmat.endgame.stat.gameresult':'Prizes','me_playmat.endgame.stat.damagedealt':'120'},'rewardList':[]}}".Replace('\'', '"'));
+		Harness.Assert(() => rows(dialog.SummaryTab).Length > 0);
+		EngineHost.RunFrames(2);
+
+		Assert.Equal("Energetic bonus|-", texts(dialog.ScoreTab)[0]);
+		Assert.Equal("Damage dealt|120|", texts(dialog.StatsTab)[1]);
+		Assert.Equal("Result|" + result, texts(dialog.SummaryTab)[0]);
 	}
 }

@@ -85,7 +85,7 @@ public class GameStart : MonoBehaviour
 		gameObject.AddComponent<RendererManager>();
 		gameObject.AddComponent<PlaymatProvider>();
 		new MatchModel();
-		new MatchCompletedModel();
+		new MatchCompletedModel(Session);
 
 		new SocialGenerator(gameObject.AddComponent<SocialProvider>());
 		new LandingPageModel(Session);
