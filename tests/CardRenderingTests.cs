@@ -106,6 +106,9 @@ public class CardRenderingTests
 
 		Assert.Equal(new Vector3(0f, 13f, 0f), at(cards[0]));
 		Assert.Equal(new Vector3(1f, 13f, 0f), at(cards[1]));
+		group.transform.GetChild(1).gameObject.SetActive(false);
+		EngineHost.RunFrame();
+		Assert.False(manager.Cards[cards[1]].Show);
 	}
 
 	[Fact]

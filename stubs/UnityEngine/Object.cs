@@ -128,7 +128,11 @@ namespace UnityEngine
             }
             if (v is Array) return ((Array)v).Clone();
             if (v is IList && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
-                return Activator.CreateInstance(v.GetType(), v);
+            {
+                var list = (IList)Activator.CreateInstance(v.GetType());
+                foreach (var e in (IList)v) list.Add(CopyValue(e, map));
+                return list;
+            }
             return v;
         }
     }
