@@ -50,7 +50,7 @@ public class TooltipsTests
 	public void ProcessorReportsTheSourceUnderTheCursorAndItsAge()
 	{
 		EngineHost.Reset();
-		camera();
+		var cam = camera();
 		new GameObject("input").AddComponent<InputManager>();
 		var source = new GameObject("source").AddComponent<SelectableStringTooltipSource>();
 		source.gameObject.AddComponent<BoxCollider>().size = new Vector3(2, 1, 1);
@@ -70,6 +70,17 @@ public class TooltipsTests
 		EngineHost.RunFrame();
 		Assert.Null(processor.CurrentTooltip);
 		Assert.Equal(0f, processor.TooltipAge);
+
+		var legacyTypes = new[] { typeof(StringTooltipSource), typeof(InteractableButtonTooltipSource), typeof(ToggleActiveTooltipSource) };
+		for (int i = 0; i < legacyTypes.Length; i++)
+		{
+			var legacy = new GameObject("legacy").AddComponent(legacyTypes[i]);
+			legacy.gameObject.AddComponent<BoxCollider>().size = new Vector3(2, 1, 1);
+			legacy.transform.position = new Vector3(3 * i - 3, 2, 0);
+			EngineHost.MousePosition = cam.WorldToScreenPoint(legacy.transform.position);
+			EngineHost.RunFrame();
+			Assert.Same(legacy, processor.CurrentTooltip);
+		}
 	}
 
 	[Theory]
