@@ -135,5 +135,12 @@ public class TimersSwitchboardTests
 		EngineHost.RunFrames(2);
 		Assert.False(button.interactable);
 		Assert.Equal(1, server.Received.Count);
+
+		// A full list that leaves chat out closes it, and the views follow on that frame.
+		server.Push(feature("FeatureIsOpen", "chat", Application.platform));
+		Harness.Assert(() => button.interactable);
+		server.Push("{\"name\":\"AllFeatureStatuses_v2\",\"value\":{\"open\":[],\"closed\":[]}}");
+		Harness.Assert(() => !board.GetStatus("chat").Open);
+		Assert.False(button.interactable || validated.interactable || panel.activeSelf);
 	}
 }

@@ -82,6 +82,7 @@ namespace solnerex.core.switchboard {
             // loading is not cleared here, so once a status list has arrived no second request is
             // sent until a disconnect.
             features.Clear();
+            version++;
 
             foreach (var feature in msg.Open) {
                 modifyFeature(feature.FeatureName, true);
