@@ -58,12 +58,15 @@ public class CardRenderingTests
 		Assert.False(manager.Cards[cards[0]].Show);
 	}
 
-	[Fact]
-	public void PileKeepsEachCardInOneSlot()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void PileKeepsEachCardInOneSlot(bool useSlots)
 	{
 		var cards = playmat(5);
 		var pile = new GameObject("pile").AddComponent<DiscardEntityPlayArea>();
 		pile.GetComponent<LayoutArea>().MaxSlots = 3;
+		Harness.Set(pile, "UseSlots", useSlots);
 		pile.AddEntities(cards);
 		EngineHost.RunFrame();
 

@@ -24,7 +24,7 @@ namespace solnerex.core.match
 			ID = id;
 			Owner = owner;
 			Parent = parent;
-			Composition = new DataComposition(this);
+			Composition = new DataComposition(this, new EntityPosition());
 		}
 
 		public IEnumerable<EntityComponent> Children
