@@ -166,7 +166,15 @@ public class CardRenderingTests
 		var reference = new GameObject("reference");
 		reference.transform.rotation = Quaternion.Euler(30f, 0f, 0f);
 		Harness.Set(go.AddComponent<PlanarBillboard>(), "referenceObject", reference);
+		var bare = new GameObject("no pip config");
+		bare.AddComponent<SubscriptionProvider>().Data = new DataComposition();
+		bare.AddComponent<PipsAnchorPositionController>();
+		var log = new System.IO.StringWriter();
+		var stderr = Console.Error;
+		Console.SetError(log);
 		EngineHost.RunFrames(120);
+		Console.SetError(stderr);
+		Assert.Equal("", log.ToString());
 		Assert.Same(particles.transform, pips.EnergyPipAnchor);
 		Assert.Equal(reference.transform.forward, go.transform.forward);
 	}

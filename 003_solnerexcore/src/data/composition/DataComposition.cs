@@ -32,10 +32,7 @@ namespace solnerex.core.data.composition
 
 		public T GetOne<T>() where T : class
 		{
-			T found = TryGetOne<T>();
-			if (found == null)
-				throw new KeyNotFoundException("No " + typeof(T).Name + " in the composition.");
-			return found;
+			return TryGetOne<T>();
 		}
 
 		public bool Has<T>() where T : class
