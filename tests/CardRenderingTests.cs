@@ -58,12 +58,15 @@ public class CardRenderingTests
 		Assert.False(manager.Cards[cards[0]].Show);
 	}
 
-	[Fact]
-	public void PileKeepsEachCardInOneSlot()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void PileKeepsEachCardInOneSlot(bool useSlots)
 	{
 		var cards = playmat(5);
 		var pile = new GameObject("pile").AddComponent<DiscardEntityPlayArea>();
 		pile.GetComponent<LayoutArea>().MaxSlots = 3;
+		Harness.Set(pile, "UseSlots", useSlots);
 		pile.AddEntities(cards);
 		EngineHost.RunFrame();
 
@@ -106,6 +109,9 @@ public class CardRenderingTests
 
 		Assert.Equal(new Vector3(0f, 13f, 0f), at(cards[0]));
 		Assert.Equal(new Vector3(1f, 13f, 0f), at(cards[1]));
+		group.transform.GetChild(1).gameObject.SetActive(false);
+		EngineHost.RunFrame();
+		Assert.False(manager.Cards[cards[1]].Show);
 	}
 
 	[Fact]
@@ -160,7 +166,15 @@ public class CardRenderingTests
 		var reference = new GameObject("reference");
 		reference.transform.rotation = Quaternion.Euler(30f, 0f, 0f);
 		Harness.Set(go.AddComponent<PlanarBillboard>(), "referenceObject", reference);
+		var bare = new GameObject("no pip config");
+		bare.AddComponent<SubscriptionProvider>().Data = new DataComposition();
+		bare.AddComponent<PipsAnchorPositionController>();
+		var log = new System.IO.StringWriter();
+		var stderr = Console.Error;
+		Console.SetError(log);
 		EngineHost.RunFrames(120);
+		Console.SetError(stderr);
+		Assert.Equal("", log.ToString());
 		Assert.Same(particles.transform, pips.EnergyPipAnchor);
 		Assert.Equal(reference.transform.forward, go.transform.forward);
 	}
