@@ -26,29 +26,33 @@ public class PopupsTests
 	}
 
 	[Theory]
-	[InlineData(DialogResult.OK, true)]
-	[InlineData(DialogResult.Cancel, false)]
-	public void DialogCommandContinuesOnlyAfterOk(DialogResult result, bool continues)
+	[InlineData("Confirm", true)]
+	[InlineData("Cancel", false)]
+	public void DialogShowsItsTextsAndItsCommandContinuesOnlyAfterConfirm(string button, bool continues)
 	{
 		EngineHost.Reset();
 		Add<CommandExecutor>("commands");
 		var manager = Add<PopupManagerBehaviour>("popups");
 		var prefab = new GameObject("achievementPopup");
 		prefab.AddComponent<SubscriptionProvider>();
-		var button = new GameObject("ok");
-		button.transform.parent = prefab.transform;
+		foreach (DialogModelKey key in Enum.GetValues(typeof(DialogModelKey)))
+		{
+			var part = Add<DialogModelView>(key.ToString(), prefab);
+			Harness.Set(part, "key", key);
+			Harness.Set(part, "label", part.gameObject.AddComponent<PieFTPTextArea>());
+		}
 		EngineHost.RegisterResource("popups/achievement", prefab);
-		var model = new AchievementPopupModel(new Achievement { Name = "first win" });
+		var model = new AchievementPopupModel(new Achievement { Name = "first win" }, "Unlocked", "First win", new[] { "Claim", "Later" });
 		var command = new SpawnDialogOnClickCommand("popups/achievement", new DataComposition(model));
 
 		CommandUtil.Execute(command);
 		EngineHost.RunFrames(3);
 		var shown = manager.transform.GetChild(0);
 		Assert.Equal("first win", shown.GetComponent<SubscriptionProvider>().Data.GetOne<AchievementPopupModel>().Achievement.Name);
+		Assert.Equal(new[] { "Claim", "Later", "Unlocked", "First win" }, shown.GetComponentsInChildren<PieFTPTextArea>().Select(l => l.text));
 		Assert.False(command.Completed);
 
-		model.Result = result;
-		manager.DequeuePopup(shown.Find("ok"));
+		shown.Find(button).SendMessage("OnClick");
 		Harness.Assert(() => command.Completed);
 		Assert.Equal(continues, command.CanContinue);
 		Assert.Equal(0, manager.transform.childCount);
