@@ -60,6 +60,11 @@ public class LandingTests
 		return model;
 	}
 
+	static object PageData(GameObject root)
+	{
+		return typeof(DataComposition).GetMethod("TryGetOne").MakeGenericMethod(Landing("LandingPageData")).Invoke(root.GetComponent<SubscriptionProvider>().Data, null);
+	}
+
 	[Theory]
 	[InlineData(3, 3)]
 	[InlineData(7, 5)]
@@ -95,7 +100,7 @@ public class LandingTests
 		// Once the list shrinks below the index, reading the page resets it to the first; the dots follow.
 		Push(Message("{},{}"));
 		Harness.Assert(() => model.currentMsg.pages.Length == 2);
-		object data = typeof(DataComposition).GetMethod("TryGetOne").MakeGenericMethod(Landing("LandingPageData")).Invoke(root.GetComponent<SubscriptionProvider>().Data, null);
+		object data = PageData(root);
 		Assert.NotNull(data.GetType().GetProperty("CurrentItem").GetValue(data));
 		EngineHost.RunFrame(0.25f);
 		Assert.Equal(0, shown());
@@ -122,6 +127,39 @@ public class LandingTests
 		Push("{'name':'" + message + "','value':" + switches + "}");
 		Harness.Assert(() => action.Version > version);
 		Assert.Equal(available, action.Available);
+	}
+
+	[Fact]
+	public void PageViewInitsTheShownPagesActionOffersItWhileAvailableAndAClickOpensItsScene()
+	{
+		var session = Start("{'GetLandingPage':[" + Message("{'action':{'type':'NavigateToScene','scene':'Shop'}},{'action':{'type':'NavigateToScene','scene':'Tournament'}}") + "]}");
+		new PieUserModel(session);
+		var shop = new ShopStateModel(session);
+		new TournamentStateModel(session);
+		var model = Pages(session, 2);
+		var root = new GameObject("landing");
+		root.AddComponent<SubscriptionProvider>();
+		root.AddComponent(Landing("LandingPageRoot"));
+		var button = new GameObject("button");
+		button.transform.parent = root.transform;
+		button.AddComponent<BoxCollider>();
+		var image = button.AddComponent<UIImageButton>();
+		button.AddComponent(Landing("LandingPageView"));
+		EngineHost.RunFrame();
+		Assert.False(image.isEnabled);
+
+		object data = PageData(root);
+		data.GetType().GetMethod("Rotate").Invoke(data, new object[] { 1 });
+		EngineHost.RunFrame();
+		Push("{'name':'TournamentState','value':{'tournamentsEnabled':true}}");
+		Harness.Assert(() => image.isEnabled);
+		Push("{'name':'ShopState','value':{'shopEnabled':true}}");
+		Harness.Assert(() => shop.shopEnabled);
+		Assert.False(model.currentMsg.pages[0].action.Available);
+
+		button.SendMessage("OnClick");
+		EngineHost.RunFrames(3);
+		Assert.Equal("Tournament", SceneManager.GetActiveScene().name);
 	}
 
 	[Theory]
