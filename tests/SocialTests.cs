@@ -26,7 +26,7 @@ public class SocialTests
 	private GameObject panel;
 
 	/// <summary>
-	/// The services the start creates, and a panel on the generator's composition.
+	/// The services the start creates, and a panel under the social root.
 	/// </summary>
 	private void start(bool canChat = true)
 	{
@@ -40,7 +40,8 @@ public class SocialTests
 		social = services.AddComponent<SocialProvider>();
 		generator = new SocialGenerator(social);
 		panel = new GameObject("panel");
-		panel.AddComponent<SubscriptionProvider>().Data = generator.Data;
+		panel.AddComponent<SubscriptionProvider>();
+		panel.AddComponent<SocialRoot>();
 	}
 
 	/// <summary>
