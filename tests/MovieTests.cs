@@ -48,6 +48,14 @@ public class MovieTests : IHandleErrorInfo
 
 		Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.END, player.GetCurrentState());
 		Assert.Empty(errors);
+
+		// An error during playback ends it as well.
+		run(movie.GetLoadCommand("intro", this));
+		var replay = movie.GetPlayCommand(false);
+		executor.Execute(replay);
+		Harness.Assert(() => player.GetCurrentState() == MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING);
+		player.Load("outro.mp4");
+		Harness.Assert(() => replay.Completed);
 	}
 
 	[Fact]

@@ -99,8 +99,8 @@ namespace solnerex.core.movie.renderers {
         }
 
         /// <summary>
-        /// Acts only on mobile. It finishes once the player's state leaves PLAYING, PAUSED and
-        /// ERROR.
+        /// Acts only on mobile. It finishes once the player's state leaves PLAYING and PAUSED, an
+        /// error included.
         /// </summary>
         private IEnumerator play(bool loop) {
             if (loaded) {
@@ -123,8 +123,8 @@ namespace solnerex.core.movie.renderers {
                             switch (state) {
                                 case MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING:
                                 case MediaPlayerCtrl.MEDIAPLAYER_STATE.PAUSED:
-                                case MediaPlayerCtrl.MEDIAPLAYER_STATE.ERROR:
                                     break;
+                                case MediaPlayerCtrl.MEDIAPLAYER_STATE.ERROR:
                                 default:
                                     playing = false;
                                     break;
