@@ -49,6 +49,11 @@ public class TimersSwitchboardTests
 		server.Push(timer("AddDuration", "\"id\":\"turn\",\"additionalTime\":4000"));
 		Harness.Assert(() => near(timers.All[id], 15));
 
+		// A rate of zero keeps the value reached.
+		server.Push(timer("SetRate", "\"id\":\"turn\",\"rate\":0,\"timestamp\":" + now()));
+		Harness.Assert(() => timers.All[id].ChangeRate == 0);
+		Assert.True(near(timers.All[id], 15) && timers.All[id].Paused);
+
 		server.Push(timer("ChangeTimerEvent", "\"id\":\"turn\",\"name\":\"warn\",\"remainingTime\":1000"));
 		Harness.Assert(() => timers.All[id].GetEvent("warn") == 1000);
 

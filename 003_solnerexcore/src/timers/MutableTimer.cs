@@ -61,8 +61,8 @@ namespace solnerex.core.timers {
         }
 
         public Boolean Paused {
-            // A rate of zero alone does not make the timer paused. Current is also zero when the
-            // timer is not running, so a stopped timer always counts as paused.
+            // A rate of zero alone does not make the timer paused: the value it holds, which
+            // Current gives while the timer is not running, must not be below zero.
             get { return ChangeRate == 0 && Current.TotalSeconds >= 0; }
         }
 
@@ -219,7 +219,7 @@ namespace solnerex.core.timers {
                     current = getValueAtSessionTime(_getSessionTime());
                 }
                 else {
-                    current = TimeSpan.Zero;
+                    current = timerDuration;
                 }
             }
         }
