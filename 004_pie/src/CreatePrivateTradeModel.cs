@@ -41,7 +41,7 @@ public class CreatePrivateTradeModel : CreateTradeModel
 		{
 			if (socialProvider.IsFriend(roomMember))
 			{
-				AddTradePartner(roomMember, false, true);
+				AddTradePartner(roomMember, false, !socialProvider.FriendsList.FindByAccountId(roomMember.AccountID).FriendsListStatus.Ignored);
 			}
 		}
 	}

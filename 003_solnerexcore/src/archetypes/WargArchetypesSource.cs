@@ -203,9 +203,6 @@ namespace solnerex.core.archetypes
                 try
                 {
                     string directory = Paths.AppDataPath("archetypes");
-                    // The checksum is written first, so the next startup compares against the
-                    // updated data set.
-                    File.WriteAllText(Path.Combine(directory, "checksum"), evt.Checksum);
 
                     var keys = ProtobufProcessor.FromDisk<List<solnerex.Protobuf.UUID>>(Path.Combine(directory, "keys"));
                     if (keys == null)
@@ -246,6 +243,9 @@ namespace solnerex.core.archetypes
                     // The keys file is rewritten only if every step above succeeded; an exception
                     // leaves the previous file in place.
                     ProtobufProcessor.ToDisk<List<solnerex.Protobuf.UUID>>(keys, Path.Combine(directory, "keys"));
+                    // The checksum is written last, so the next startup compares against the
+                    // updated data set only once it is all on disk, and refetches otherwise.
+                    File.WriteAllText(Path.Combine(directory, "checksum"), evt.Checksum);
                     GC.Collect();
                 }
                 catch (PathTooLongException ex)

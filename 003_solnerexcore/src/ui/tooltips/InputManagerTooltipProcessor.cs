@@ -99,6 +99,8 @@ namespace solnerex.core.ui.tooltips {
                 }
                 else if ( currentTooltip != null ) {
                     currentTooltip = null;
+                    // Forgets the sample, so the same cursor looks the source up again after a press.
+                    cachedSample = default(InputSample);
                     tooltipStartRealtime = float.NaN;
                     markDirty();
                 }
