@@ -76,14 +76,10 @@ namespace solnerex.core.movie.renderers {
             }
 
             if (fileExtension != null) {
-                LoadFromStreamingAssets loadFromStreaming = null;
                 // For example, "intro" becomes "intro.mp4" on Android.
                 var filePath = movie + fileExtension;
 
-                if (Application.isMobilePlatform) {
-                    loadFromStreaming = new LoadFromStreamingAssets(this.player, filePath);
-                } else
-                    loadFromStreaming = new LoadFromStreamingAssets(this.player, filePath);
+                var loadFromStreaming = new LoadFromStreamingAssets(this.player, filePath);
 
                 yield return loadFromStreaming
                     .OrHandleError(errorHandler);
