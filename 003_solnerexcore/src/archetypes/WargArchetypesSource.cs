@@ -252,39 +252,39 @@ namespace solnerex.core.archetypes
                 {
                     // Path and file-not-found errors map to 2600020, access and security errors to
                     // 2600010, and all other failures to 2600000.
-                    info = new ErrorInfo { Code = 2600020, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = ex };
                 }
                 catch (ArgumentException ex)
                 {
-                    info = new ErrorInfo { Code = 2600020, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = ex };
                 }
                 catch (DirectoryNotFoundException ex)
                 {
-                    info = new ErrorInfo { Code = 2600020, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = ex };
                 }
                 catch (FileNotFoundException ex)
                 {
-                    info = new ErrorInfo { Code = 2600020, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = ex };
                 }
                 catch (NotSupportedException ex)
                 {
-                    info = new ErrorInfo { Code = 2600020, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = ex };
                 }
                 catch (UnauthorizedAccessException ex)
                 {
-                    info = new ErrorInfo { Code = 2600010, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_NO_PERMISSION, Exception = ex };
                 }
                 catch (SecurityException ex)
                 {
-                    info = new ErrorInfo { Code = 2600010, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_NO_PERMISSION, Exception = ex };
                 }
                 catch (IOException ex)
                 {
-                    info = new ErrorInfo { Code = 2600000, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_UNSPECIFIC_EXCEPTION, Exception = ex };
                 }
                 catch (Exception ex)
                 {
-                    info = new ErrorInfo { Code = 2600000, Exception = ex };
+                    info = new ErrorInfo { Code = ArchetypeErrorCodes.CANT_WRITE_UNSPECIFIC_EXCEPTION, Exception = ex };
                 }
 
                 markDirty();

@@ -45,39 +45,39 @@ namespace solnerex.core.archetypes.commands
 			{
 				// IOException subclasses must be caught before IOException. Path and format errors
 				// give 2600020, permission errors 2600010, anything else 2600000.
-				status = new ErrorInfo {Code = 2600020, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = e};
 			}
 			catch (ArgumentException e)
 			{
-				status = new ErrorInfo {Code = 2600020, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = e};
 			}
 			catch (DirectoryNotFoundException e)
 			{
-				status = new ErrorInfo {Code = 2600020, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = e};
 			}
 			catch (FileNotFoundException e)
 			{
-				status = new ErrorInfo {Code = 2600020, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = e};
 			}
 			catch (NotSupportedException e)
 			{
-				status = new ErrorInfo {Code = 2600020, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_FILE_PATH_INVALID, Exception = e};
 			}
 			catch (UnauthorizedAccessException e)
 			{
-				status = new ErrorInfo {Code = 2600010, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_NO_PERMISSION, Exception = e};
 			}
 			catch (System.Security.SecurityException e)
 			{
-				status = new ErrorInfo {Code = 2600010, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_NO_PERMISSION, Exception = e};
 			}
 			catch (IOException e)
 			{
-				status = new ErrorInfo {Code = 2600000, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_UNSPECIFIC_EXCEPTION, Exception = e};
 			}
 			catch (Exception e)
 			{
-				status = new ErrorInfo {Code = 2600000, Exception = e};
+				status = new ErrorInfo {Code = ArchetypeErrorCodes.CANT_WRITE_UNSPECIFIC_EXCEPTION, Exception = e};
 			}
 			yield break;
 		}
