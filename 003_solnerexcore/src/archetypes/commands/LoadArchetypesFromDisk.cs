@@ -31,14 +31,14 @@ namespace solnerex.core.archetypes.commands
 		protected override IEnumerator execute()
 		{
 			string checksumPath = Path.Combine(directory, "checksum");
-			string protoKeyList = Path.Combine(directory, "keys");
+			string keysPath = Path.Combine(directory, "keys");
 
 			try
 			{
-				if (File.Exists(protoKeyList) && File.Exists(checksumPath))
+				if (File.Exists(keysPath) && File.Exists(checksumPath))
 				{
 					Checksum = File.ReadAllText(checksumPath);
-					protoKeys = ProtobufProcessor.FromDisk<UUID[]>(protoKeyList);
+					protoKeys = ProtobufProcessor.FromDisk<UUID[]>(keysPath);
 					// An empty key list counts as no cache, and the checksum file is deleted with
 					// it.
 					if (protoKeys == null || protoKeys.Length == 0)
