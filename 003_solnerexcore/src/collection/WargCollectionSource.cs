@@ -163,13 +163,13 @@ public class WargCollectionSource : WargSource, ICollectionSource
     {
         ++Version;
 
-        foreach (var countList in itemsRemoved)
+        foreach (var removed in itemsRemoved)
         {
             CardCount cardCount;
-            cardCounts.TryGetValue(countList.archetypeID, out cardCount);
-            ensurePositiveAfterMod(countList.archetypeID, true, -countList.tradable, ref cardCount);
-            ensurePositiveAfterMod(countList.archetypeID, false, -countList.nontradable, ref cardCount);
-            updateCounts(countList.archetypeID, cardCount);
+            cardCounts.TryGetValue(removed.archetypeID, out cardCount);
+            ensurePositiveAfterMod(removed.archetypeID, true, -removed.tradable, ref cardCount);
+            ensurePositiveAfterMod(removed.archetypeID, false, -removed.nontradable, ref cardCount);
+            updateCounts(removed.archetypeID, cardCount);
         }
     }
 
