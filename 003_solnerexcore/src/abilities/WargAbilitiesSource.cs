@@ -55,9 +55,9 @@ namespace solnerex.core.abilities
 
 		#region IAbilityFactory implementation
 
-		public AbilityComponent Create(AbilityID archetypeID, ReadOnlyAttributes attributes)
+		public AbilityComponent Create(AbilityID abilityID, ReadOnlyAttributes attributes)
 		{
-			return factory.Create(archetypeID, attributes);
+			return factory.Create(abilityID, attributes);
 		}
 
 		#endregion
