@@ -130,7 +130,7 @@ namespace solnerex.core.abilities
 
 		#endregion
 
-		#region IVersionedWriter implementation
+		#region IAsyncData implementation
 
 		public bool Initialized
 		{
@@ -148,7 +148,7 @@ namespace solnerex.core.abilities
 
 		#endregion
 
-		#region IReadOnlyVersionedMap implementation
+		#region IAsyncData<T> implementation
 
 		public ReadOnlyDictionary<AbilityID, AbilityComponent> Data
 		{

@@ -41,7 +41,7 @@ namespace solnerex.core.archetypes
 
 		#endregion
 
-		#region IAsyncData needed for
+		#region IAsyncData implementation
 
 		public bool Initialized
 		{
