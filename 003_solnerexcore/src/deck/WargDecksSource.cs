@@ -128,11 +128,11 @@ namespace solnerex.core.deck
             if (!Initialized)
             {
                 writableAll.Clear();
-                foreach (SerializableDeck component in msg.Decks)
+                foreach (SerializableDeck deck in msg.Decks)
                 {
                     // A duplicate DeckID in the list makes Add throw, leaving the source not
                     // initialized and still loading.
-                    writableAll.Add(component.DeckID, factory.Create(component));
+                    writableAll.Add(deck.DeckID, factory.Create(deck));
 
                 }
 
