@@ -121,7 +121,7 @@ namespace solnerex.core.collection
         ReadOnlyDictionary<ArchetypeID, CardCount> IAsyncData<ReadOnlyDictionary<ArchetypeID, CardCount>>.Data => CardCounts;
 
         /// <summary>
-        /// From VersionedModel
+        /// From IVersionedModel
         /// </summary>
         public override ulong Version
         {
