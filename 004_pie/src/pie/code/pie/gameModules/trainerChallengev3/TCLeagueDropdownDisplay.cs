@@ -51,7 +51,7 @@ namespace pie.code.pie.gameModules.trainerChallengev3
 		/// Callers pass true when the league is available. Passing false blacklists the label in
 		/// the popup.
 		/// </summary>
-		private void addLeagueToDropdown(string iconToUse, TCEnums.League league, string leagueName, bool leagueUnavailable)
+		private void addLeagueToDropdown(string iconToUse, TCEnums.League league, string leagueName, bool leagueAvailable)
 		{
 			iconToUse = imageResizeHack(iconToUse, imageSize);
 			// With the defaults, the label is the resized icon, a space, and then the name wrapped
@@ -61,7 +61,7 @@ namespace pie.code.pie.gameModules.trainerChallengev3
 			// dictionary.
 			leagueEnumToName.Add(league, leagueString);
 
-			if (!leagueUnavailable)
+			if (!leagueAvailable)
 			{
 				popupList.BlackListedLabels.Add(leagueEnumToName[league]);
 			}
@@ -112,7 +112,7 @@ namespace pie.code.pie.gameModules.trainerChallengev3
 		{
 			// Items are the stored formatted labels, and selectionChange matches against these
 			// same strings.
-			popupList.items = System.Linq.Enumerable.ToList<string>(leagueEnumToName.Values);
+			popupList.items = leagueEnumToName.Values.ToList();
 		}
 	}
 }
