@@ -164,9 +164,9 @@ namespace pie.animation
                 visConfig.Show = true;
             }
 
-            // reset MoveToTarget logic
-            MOZConfig moveToTarget = data.TryGetOne<MOZConfig>();
-            moveToTarget.Type = MOZType.None;
+            // reset MOZ logic
+            MOZConfig mozConfig = data.TryGetOne<MOZConfig>();
+            mozConfig.Type = MOZType.None;
 
             // only true if started
             if (started)
