@@ -27,6 +27,6 @@ namespace pie.match.layout
 		GameplayEffects = 192,
 		Hinter = 256,
 		MOZ = 512,
-		MAX = 2147483647
+		MAX = int.MaxValue
 	}
 }
