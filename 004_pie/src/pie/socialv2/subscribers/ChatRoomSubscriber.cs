@@ -2,7 +2,6 @@ using UnityEngine;
 
 using solnerex.core.chat.serialization;
 using solnerex.core.data.composition;
-using solnerex.core.chat.serialization;
 using pie.socialv2.components;
 using pie.socialv2.data;
 using pie.socialv2.enums;

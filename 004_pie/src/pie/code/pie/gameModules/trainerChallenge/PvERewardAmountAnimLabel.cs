@@ -1,7 +1,6 @@
 using pie.socialv2.generators;
 using solnerex.core.products;
 using pie.code.pie.core.data.versioning;
-using pie.socialv2.generators;
 using pie.socialv2.enums;
 
 namespace pie.code.pie.gameModules.trainerChallenge
