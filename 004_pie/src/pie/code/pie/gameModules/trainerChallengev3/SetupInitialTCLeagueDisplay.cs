@@ -43,8 +43,8 @@ namespace pie.code.pie.gameModules.trainerChallengev3
 		{
 			provider.Data = new DataComposition(
 				new TCDisplayData(scenarioModel),
-				new SelectedData<TrainerChallengeOpponentData>(default(TrainerChallengeOpponentData)),
-				new SelectedData<TrainerChallengeDeckDisplayData>(default(TrainerChallengeDeckDisplayData))
+				new SelectedData<TrainerChallengeOpponentData>(null),
+				new SelectedData<TrainerChallengeDeckDisplayData>(null)
 			);
 		}
 	}
