@@ -80,14 +80,14 @@ namespace landing.DynamicLandingPage
 			if(timeToRotate < rotateTimer)
 			{
 				rotateTimer = 0.0f;
-				int currentIndex = 0;
+				int nextIndex = 0;
 				// Wrap to the first page after the last one with a rotator. For example, with 3
 				// pages, index 1 goes to 2 and index 2 goes to 0.
 				if(model.CurrentIndex < Mathf.Min(model.PageCount, rotators.Count) - 1)
 				{
-					currentIndex = model.CurrentIndex + 1;
+					nextIndex = model.CurrentIndex + 1;
 				}
-				rotators[currentIndex].Rotate();
+				rotators[nextIndex].Rotate();
 			}
 			else //add time until its time to update the rotator
 			{
