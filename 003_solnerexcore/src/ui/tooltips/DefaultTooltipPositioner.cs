@@ -5,13 +5,13 @@ using solnerex.core.ui.ugui.tooltips;
 using UnityEngine;
 
 namespace solnerex.core.ui.tooltips {
+    /// <summary>
+    /// Places a tooltip next to its source on the preferred side. It switches to the opposite
+    /// side when the preferred side would leave the screen, then clamps the tooltip inside the
+    /// screen.
+    /// </summary>
     [System.Obsolete("This has been moved to core.")]
     public partial class DefaultTooltipPositioner {
-        /// <summary>
-        /// Places a tooltip next to its source on the preferred side. It switches to the opposite
-        /// side when the preferred side would leave the screen, then clamps the tooltip inside the
-        /// screen.
-        /// </summary>
         readonly MonoScreenBorders borders;
         readonly Transform         parent;
 
@@ -121,9 +121,8 @@ namespace solnerex.core.ui.tooltips {
             // smaller than min.
             Vector3 size      = (screenMax - screenMin).Abs();
             Vector3 center    = (screenMax + screenMin) * .5f - screenPos;
-            Bounds screenBounds    = new Bounds(center, size);
             
-            return screenBounds;
+            return new Bounds(center, size);
         }
     }
 }
