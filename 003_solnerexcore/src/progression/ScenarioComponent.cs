@@ -34,9 +34,9 @@ namespace solnerex.core.progression {
     /// A null childrenIDs becomes an empty array, so HasChildren and UpdateChildren never need to
     /// check for null.
     /// </summary>
-    public ScenarioComponent(ScenarioID ScenarioID, ScenarioID[] childrenIDs,
+    public ScenarioComponent(ScenarioID scenarioID, ScenarioID[] childrenIDs,
       MutableAttributes attributes, string entryRequirements, string completionRequirements) {
-      this.ScenarioID = ScenarioID;
+      this.ScenarioID = scenarioID;
       this.childrenIDs = (childrenIDs != null) ? childrenIDs : new ScenarioID[0];
       this.attributes = attributes;
       this.entryRequirements = entryRequirements;
