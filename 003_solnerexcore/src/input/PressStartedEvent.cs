@@ -1,7 +1,7 @@
 namespace solnerex.core.input
 {
 	/// <summary>
-	/// Sent by the InputManager when a press has began.
+	/// Sent by the InputManager when a press has begun.
 	/// </summary>
 	public class PressStartedEvent
 	{
