@@ -93,7 +93,7 @@ public class GroupAnimatorProvider : MonoBehaviour
 
 	private GroupAnimator Factory(GroupAnimator prefab, Stack<string> sequenceStack)
 	{
-		GameObject gameObject = (GameObject)Instantiate(prefab.gameObject);
+		GameObject gameObject = Instantiate(prefab.gameObject);
 		// The suffix lists the sequence in push order, for example "[attack damage]".
 		gameObject.name += "[" + string.Join(" ", new Stack<string>(sequenceStack).ToArray()) + "]";
 		return gameObject.GetComponent<GroupAnimator>();
