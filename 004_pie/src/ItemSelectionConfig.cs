@@ -49,16 +49,16 @@ public class ItemSelectionConfig
 			{
 				switch (ItemSelectionType)
 				{
-					case global::ItemSelectionType.PublicOffer:
+					case ItemSelectionType.PublicOffer:
 						_baseEmptyListText = publicOfferingEmptyText;
 						break;
-					case global::ItemSelectionType.PublicInExchangeFor:
+					case ItemSelectionType.PublicInExchangeFor:
 						_baseEmptyListText = publicOfferingEmptyText;
 						break;
-					case global::ItemSelectionType.PrivateOffer:
+					case ItemSelectionType.PrivateOffer:
 						_baseEmptyListText = privateOfferingEmptyText;
 						break;
-					case global::ItemSelectionType.PrivateInExchangeFor:
+					case ItemSelectionType.PrivateInExchangeFor:
 						_baseEmptyListText = privateExchangeEmptyText;
 						break;
 					default:
@@ -102,16 +102,16 @@ public class ItemSelectionConfig
 			{
 				switch (ItemSelectionType)
 				{
-					case global::ItemSelectionType.PublicOffer:
+					case ItemSelectionType.PublicOffer:
 						_baseSubFilterText = publicOfferFilterText;
 						break;
-					case global::ItemSelectionType.PublicInExchangeFor:
+					case ItemSelectionType.PublicInExchangeFor:
 						_baseSubFilterText = privateExchangeFilterText;
 						break;
-					case global::ItemSelectionType.PrivateOffer:
+					case ItemSelectionType.PrivateOffer:
 						_baseSubFilterText = privateOfferFilterText;
 						break;
-					case global::ItemSelectionType.PrivateInExchangeFor:
+					case ItemSelectionType.PrivateInExchangeFor:
 						_baseSubFilterText = privateExchangeFilterText;
 						break;
 					default:
