@@ -2,11 +2,11 @@ using UnityEngine;
 
 class MinSpecEffectColorTint: MonoBehaviour
 {
-	ParticleSystem[] mats;
+	ParticleSystem[] particleSystems;
 
 	void Awake()
 	{
-		mats = GetComponentsInChildren<ParticleSystem>();
+		particleSystems = GetComponentsInChildren<ParticleSystem>();
 	}
 
 	/// <summary>
@@ -15,9 +15,9 @@ class MinSpecEffectColorTint: MonoBehaviour
 	/// </summary>
 	public void SetColors(Color color)
 	{
-		foreach (var mat in mats)
+		foreach (var particleSystem in particleSystems)
 		{
-			mat.GetComponent<Renderer>().material.SetColor("_TintColor", color);
+			particleSystem.GetComponent<Renderer>().material.SetColor("_TintColor", color);
 		}
 	}
 }
