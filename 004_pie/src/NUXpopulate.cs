@@ -14,16 +14,16 @@ public class NUXpopulate : MonoBehaviour
 	public float Delay;
 
 	/// <summary>
-	/// This is elapsed time accumulated across enables, not a timestamp. Disabling pauses the wait,
-	/// and re-enabling resumes it.
+	/// The time waited so far, accumulated across enables. Disabling pauses the wait, and
+	/// re-enabling resumes it.
 	/// </summary>
-	private float startTime;
+	private float elapsedTime;
 
 	private IEnumerator Populate()
 	{
-		while (startTime < Delay)
+		while (elapsedTime < Delay)
 		{
-			startTime += UnityEngine.Time.deltaTime;
+			elapsedTime += UnityEngine.Time.deltaTime;
 			yield return null;
 		}
 
@@ -35,7 +35,7 @@ public class NUXpopulate : MonoBehaviour
 	{
 		// Once Delay is reached, the arrow is never spawned again. With Delay at zero or below,
 		// nothing is spawned at all.
-		if (startTime < Delay)
+		if (elapsedTime < Delay)
 		{
 			StartCoroutine(Populate());
 		}
