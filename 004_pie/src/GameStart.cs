@@ -47,9 +47,9 @@ public class GameStart : MonoBehaviour
 
 	private void Awake()
 	{
-		string strings = Path.Combine(Application.streamingAssetsPath, "strings.json");
-		if (File.Exists(strings))
-			JsonConvert.PopulateObject(File.ReadAllText(strings), L.Strings);
+		string stringsPath = Path.Combine(Application.streamingAssetsPath, "strings.json");
+		if (File.Exists(stringsPath))
+			JsonConvert.PopulateObject(File.ReadAllText(stringsPath), L.Strings);
 
 		Session = gameObject.AddComponent<SessionProvider>();
 		CommandExecutor executor = gameObject.AddComponent<CommandExecutor>();
