@@ -16,7 +16,7 @@ namespace solnerex.core.switchboard {
     /// The button is interactable only while the feature is open.
     /// </summary>
     protected override void dirtyUpdate() {
-      button.interactable = !Bulwarked;
+      button.interactable = !Disabled;
     }
   }
 }

@@ -7,11 +7,11 @@ namespace solnerex.core.switchboard {
     /// Validation fails whenever the feature is closed or no switchboard model has been set.
     /// </summary>
     bool ISelectableValidator.Validate() {
-      return !Bulwarked;
+      return !Disabled;
     }
 
     /// <summary>
-    /// No state to refresh; Validate reads Bulwarked directly each time.
+    /// No state to refresh; Validate reads Disabled directly each time.
     /// </summary>
     protected override void dirtyUpdate() {
     }

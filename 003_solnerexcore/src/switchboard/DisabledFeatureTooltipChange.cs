@@ -4,7 +4,7 @@ using solnerex.core.ui.ugui.tooltips;
 namespace solnerex.core.switchboard
 {
 	/// <summary>
-	/// Swaps in disabledTooltip while the feature is Bulwarked and restores the text that was set
+	/// Swaps in disabledTooltip while the feature is Disabled and restores the text that was set
 	/// when start ran.
 	/// </summary>
 	[RequireComponent(typeof(StringTooltipSource))]
@@ -28,7 +28,7 @@ namespace solnerex.core.switchboard
 
 		protected override void dirtyUpdate()
 		{
-			tooltip.TooltipString = Bulwarked ? disabledTooltip : originalTooltip;
+			tooltip.TooltipString = Disabled ? disabledTooltip : originalTooltip;
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace solnerex.core.switchboard {
     /// Invokes the event with true when the feature is open and false otherwise.
     /// </summary>
     protected override void dirtyUpdate() {
-      onFeatureStateChange.Invoke(!Bulwarked);
+      onFeatureStateChange.Invoke(!Disabled);
     }
   }
 }

@@ -9,7 +9,7 @@ namespace solnerex.core.switchboard {
     /// <summary>
     /// Counts as closed until Model is set, so behaviours stay off before the switchboard is found.
     /// </summary>
-    public bool Bulwarked {
+    public bool Disabled {
       get {
         return (Model == null) || !Model.GetStatus(Feature).Open;
       }
@@ -17,7 +17,7 @@ namespace solnerex.core.switchboard {
 
     /// <summary>
     /// The subclass start runs before Model is assigned, so subclasses must not read Model or
-    /// depend on Bulwarked there.
+    /// depend on Disabled there.
     /// </summary>
     protected override void Start() {
       base.Start();

@@ -11,7 +11,7 @@ namespace solnerex.core.switchboard {
     [SerializeField] bool failSilently;
 
     /// <summary>
-    /// Reads Model directly, unlike Bulwarked, so it needs a non-null Model.
+    /// Reads Model directly, unlike Disabled, so it needs a non-null Model.
     /// </summary>
     protected override void dirtyUpdate() {
       if (featureObject == null) {
