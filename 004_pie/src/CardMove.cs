@@ -24,7 +24,7 @@ public class CardMove : RenderRequester
 
 	DataComposition entity;
 
-	public override int Layer { get { return 48; } }
+	public override int Layer { get { return (int)pie.match.layout.Layer.GameplayAnimation; } }
 
 	protected override void start()
     {
@@ -66,8 +66,8 @@ public class CardMove : RenderRequester
             
             GlobalTransform output = GlobalTransform.Lerp(startTransform, end, adjustedFraction);
 
-            VisibilityConfiguration g = getConfig(cards, entity);
-            VisibilityConfiguration visConfig = g.TryGetOne<VisibilityConfiguration>();
+            VisibilityConfiguration config = getConfig(cards, entity);
+            VisibilityConfiguration visConfig = config.TryGetOne<VisibilityConfiguration>();
 
             visConfig.Transform = output;
 			visConfig.Show = showCards;
