@@ -31,10 +31,9 @@ public abstract class CreateTradeModel : SOLNEREXModel, ITradePanelModel
 		get
 		{
 			// None, Closed and NOTSET all block public trading.
-			bool canPublicTrade = PublicTradeMode != UserFlagValue.None &&
+			return PublicTradeMode != UserFlagValue.None &&
 								PublicTradeMode != UserFlagValue.Closed &&
 								(PublicTradeMode != UserFlagValue.NOTSET);
-			return canPublicTrade;
 		}
 	}
 
@@ -129,14 +128,14 @@ public abstract class CreateTradeModel : SOLNEREXModel, ITradePanelModel
 
 		// Uses GuidComparer so Guid matching here agrees with the dictionaries in CreateLot.
 		HashSet<Guid> ids = new HashSet<Guid>(GuidComparer.Comparer);
-		foreach (IRenderableCardStack temp in a)
+		foreach (IRenderableCardStack stack in a)
 		{
-			ids.Add(temp.Guid);
+			ids.Add(stack.Guid);
 		}
 
-		foreach (IRenderableCardStack temp in b)
+		foreach (IRenderableCardStack stack in b)
 		{
-			if (ids.Contains(temp.Guid))
+			if (ids.Contains(stack.Guid))
 			{
 				ret = true;
 				break;
@@ -208,10 +207,10 @@ public abstract class CreateTradeModel : SOLNEREXModel, ITradePanelModel
 	{
 		Dictionary<Guid, int> cardsToTrade = new Dictionary<Guid, int>(GuidComparer.Comparer);
 
-		foreach (IRenderableCardStack temp in OfferingCards)
+		foreach (IRenderableCardStack stack in OfferingCards)
 		{
 			// A Guid listed in two stacks keeps the last stack's count, not the sum.
-			cardsToTrade[temp.Guid] = temp.CardCount;
+			cardsToTrade[stack.Guid] = stack.CardCount;
 		}
 
 		Dictionary<Guid, int> cardsInExchange = new Dictionary<Guid, int>(GuidComparer.Comparer);
