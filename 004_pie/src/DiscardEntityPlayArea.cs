@@ -166,7 +166,7 @@ public class DiscardEntityPlayArea : RenderRequester
 	protected override void updateCards(IDictionary<DataComposition, VisibilityConfiguration> cards)
 	{
 		setSlots();
-		var areaTransforms = area.Transforms as ICollection<LocalTransform>;
+		var areaTransforms = area.Transforms;
 		if(areaTransforms.Count > 0)
 		{
 			var amount = entities.Count;
