@@ -175,23 +175,23 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 	private string boosterPackList()
 	{
 		List<string> RewardStringList = new List<string>();
-		foreach (RewardDefinition rewardsList in gameCompletedMessage.RewardList)
+		foreach (RewardDefinition reward in gameCompletedMessage.RewardList)
 		{
 			// A TCGameReward shows its own product. A RandomBooster shows the product of the
 			// option at SelectedIndex instead.
-			if (rewardsList.Name == "TCGameReward" || rewardsList.Name == "RandomBooster")
+			if (reward.Name == "TCGameReward" || reward.Name == "RandomBooster")
 			{
 				// The null check is on the product whose name is shown.
-				if ((rewardsList.Name == "RandomBooster" ? rewardsList.BonusOptions[rewardsList.SelectedIndex].RewardProductID : rewardsList.RewardProductID) != null)
+				if ((reward.Name == "RandomBooster" ? reward.BonusOptions[reward.SelectedIndex].RewardProductID : reward.RewardProductID) != null)
 				{
 					var ProductArchetypeRewardString = string.Empty;
 
-					ArchetypeID Prize = rewardsList.RewardProductID;
-					if (rewardsList.Name == "RandomBooster")
+					ArchetypeID Prize = reward.RewardProductID;
+					if (reward.Name == "RandomBooster")
 					{
-						int prizeWheelIndex = rewardsList.SelectedIndex; // picked option
-						RewardDefinition completePrizeList = rewardsList.BonusOptions[prizeWheelIndex];
-						Prize = completePrizeList.RewardProductID;
+						int prizeWheelIndex = reward.SelectedIndex; // picked option
+						RewardDefinition pickedOption = reward.BonusOptions[prizeWheelIndex];
+						Prize = pickedOption.RewardProductID;
 					}
 					IRenderableCard RewardCard = ArchetypesManager.Instance.BaseArchetypes[Prize];
 
@@ -210,10 +210,10 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 		if (RewardStringList.Count > 1)
 		{
 			StringBuilder RewardStringListBuilder = new StringBuilder();
-			for (int RewardString = 0; RewardString < RewardStringList.Count; RewardString++)
+			for (int i = 0; i < RewardStringList.Count; i++)
 			{
-				RewardStringListBuilder.Append(RewardStringList[RewardString]);
-				if (RewardString < RewardStringList.Count - 1)
+				RewardStringListBuilder.Append(RewardStringList[i]);
+				if (i < RewardStringList.Count - 1)
 				{
 					RewardStringListBuilder.Append(", ");
 				}
@@ -233,8 +233,6 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 	private string spinWheelRewards(EOGBonusRewardModel RewardModel)
 	{
 		string SpinRewardString = string.Empty;
-
-		List<RewardDefinition> SpinRewardList = new List<RewardDefinition>();
 
 		//Check to see if user recieved the bonus
 		MatchModel matchModel = GameManagers.GetMgr<SOLNEREXDataManager>().Get("match") as MatchModel;
@@ -283,7 +281,7 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 
 		for (int i = 0; i < spinWheelRewardList.Count; i++)
 		{
-			RewardDefinition rewards = spinWheelRewardList[i];
+			RewardDefinition reward = spinWheelRewardList[i];
 
 			//the comma seperation forma
 			if (i > 0)
@@ -291,7 +289,7 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 				SpinRewardString += ", ";
 			}
 
-			SpinRewardString += string.Format("{0} x{1}", L.LT((string)rewards.RewardDescription), rewards.RewardAmount);
+			SpinRewardString += string.Format("{0} x{1}", L.LT((string)reward.RewardDescription), reward.RewardAmount);
 		}
 		return SpinRewardString;
 	}
@@ -302,10 +300,10 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 		bool updatedDeck = false;
 		string deckUpdatedName = string.Empty;
 
-		foreach (RewardDefinition rewards in gameCompletedMessage.RewardList)
+		foreach (RewardDefinition reward in gameCompletedMessage.RewardList)
 		{
 			// Only whether an unlock reward exists matters. Which one is found first does not.
-			if (rewards.Name == "TCUnlockAdd" || rewards.Name == "TCUnlockRemove")
+			if (reward.Name == "TCUnlockAdd" || reward.Name == "TCUnlockRemove")
 			{
 				updatedDeck = true;
 				break; //onetime thing, has no foreach need
@@ -328,17 +326,17 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 			if (updatedDeckId != null)
 			{
 				DeckModel deckModel = GameManagers.Get().GetManager<SOLNEREXDataManager>().Get("decks") as DeckModel;
-				Deck updatedDeck1;
+				Deck deck;
 
 				// If the deck is not in the decks model, the result stays empty.
-				if (GameObjectUtil.Exists(deckModel) && deckModel.allDecks.TryGetValue(updatedDeckId, out updatedDeck1))
+				if (GameObjectUtil.Exists(deckModel) && deckModel.allDecks.TryGetValue(updatedDeckId, out deck))
 				{
 					//if we can't get the localized deck string, a default placeholder will apply, ya know just in case :)
 					string defaultUpdateDeckName = L.LT("playmat.endGameDialog.summary.defaultUpdateDeckName");
 
-					if (updatedDeck1 != null)
+					if (deck != null)
 					{
-						solnerex.core.localization.LocalizableText deckName = updatedDeck1.Attributes.GetAttribute<solnerex.core.localization.LocalizableText>(Cake.attributes.CakeAttributes.DeckName).Value;
+						solnerex.core.localization.LocalizableText deckName = deck.Attributes.GetAttribute<solnerex.core.localization.LocalizableText>(Cake.attributes.CakeAttributes.DeckName).Value;
 						if (deckName != null)
 						{
 							defaultUpdateDeckName = deckName.DisplayText;
@@ -356,14 +354,14 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 	{
 		List<string> RewardStringList = new List<string>();
 
-		foreach (RewardDefinition rewardsList in gameCompletedMessage.RewardList)
+		foreach (RewardDefinition reward in gameCompletedMessage.RewardList)
 		{
-			if (rewardsList.Name == "ArchetypeReward")
+			if (reward.Name == "ArchetypeReward")
 			{
-				if (rewardsList.RewardProductID != null)
+				if (reward.RewardProductID != null)
 				{
 					var ProductArchetypeRewardString = string.Empty;
-					ArchetypeID Prize = rewardsList.RewardProductID;
+					ArchetypeID Prize = reward.RewardProductID;
 					IRenderableCard RewardCard = ArchetypesManager.Instance.BaseArchetypes[Prize];
 					ProductArchetypeRewardString = RewardCard.LocalizedName();
 					if (ProductArchetypeRewardString != string.Empty)
@@ -377,10 +375,10 @@ public class EndGameSummaryTabPanel : DuiTabPanel
 		if (RewardStringList.Count > 1)
 		{
 			StringBuilder RewardStringListBuilder = new StringBuilder();
-			for (int RewardString = 0; RewardString < RewardStringList.Count; RewardString++)
+			for (int i = 0; i < RewardStringList.Count; i++)
 			{
-				RewardStringListBuilder.Append(RewardStringList[RewardString]);
-				if (RewardString < RewardStringList.Count - 1)
+				RewardStringListBuilder.Append(RewardStringList[i]);
+				if (i < RewardStringList.Count - 1)
 				{
 					RewardStringListBuilder.Append(", ");
 				}
