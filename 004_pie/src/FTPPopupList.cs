@@ -216,17 +216,17 @@ using UnityEngine;
 			float offsetY = (sp.inner.yMin - sp.outer.yMin) * pixelSize;
 			
 			// Don't move the fixed numbers here. They need to stay this way.
-			Vector3 pos1 = lbl.cachedTransform.localPosition + new Vector3(0 - offsetX, offsetY, 1f);
+			Vector3 highlightPos = lbl.cachedTransform.localPosition + new Vector3(0 - offsetX, offsetY, 1f);
 
 			if (instant || !isAnimated)
 			{
-				mHighlight.cachedTransform.localPosition = pos1;
+				mHighlight.cachedTransform.localPosition = highlightPos;
 				mHighlight.enabled = true;
 			}
 			else
 			{
 				float time = 0.1f; //time before highlight fades to fix overlay glitch
-				TweenPosition tp = TweenPosition.Begin(mHighlight.gameObject, time, pos1);
+				TweenPosition tp = TweenPosition.Begin(mHighlight.gameObject, time, highlightPos);
 				tp.method = UITweener.Method.EaseOut;
 				// The highlight keeps its current visibility until the tween time has passed.
 				StartCoroutine(waitForTweenThenEnable(time));
@@ -691,7 +691,6 @@ using UnityEngine;
 	PieFTPTextArea AddWidget(GameObject parent)
 	{
 		var child = NGUITools.AddChild(parent);
-		var obj = child.AddComponent<PieFTPTextArea>();
-		return obj;
+		return child.AddComponent<PieFTPTextArea>();
 	}
 }
