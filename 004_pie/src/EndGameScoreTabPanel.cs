@@ -14,10 +14,6 @@ using Uni = solnerex.core.unirx;
 /// </summary>
 public class EndGameScoreTabPanel : DuiTabPanel
 {
-	/// <summary>
-	/// Each key below is both the additional-parameter name and the suffix of the row's
-	/// localization key "playmat.endgame.score.&lt;key&gt;".
-	/// </summary>
 	public UIList List;
 	public EndGameScoreDataSource DataSource;
 	public DuiLabel TrainerChallengeScoreLabel;
@@ -64,6 +60,10 @@ public class EndGameScoreTabPanel : DuiTabPanel
 		DataSource.RenderData.CopyFrom(dataItems);
 	}
 
+	/// <summary>
+	/// The key is both the additional-parameter name and the suffix of the row's localization key
+	/// "playmat.endgame.score.&lt;key&gt;".
+	/// </summary>
 	private EndGameScoreItemData adnlParamLookup(string key)
 	{
 		string desc = L.LT(string.Format("playmat.endgame.score.{0}", key));
