@@ -329,11 +329,11 @@ using UnityEngine;
 					tc.method = UITweener.Method.EaseOut;
 				}
 
-				FreeTypePluginTextArea[] freeTypeTextAreaChilren = mChild.GetComponentsInChildren<FreeTypePluginTextArea>();
+				FreeTypePluginTextArea[] freeTypeTextAreaChildren = mChild.GetComponentsInChildren<FreeTypePluginTextArea>();
 
-				for (int i = 0, imax = freeTypeTextAreaChilren.Length; i < imax; ++i)
+				for (int i = 0, imax = freeTypeTextAreaChildren.Length; i < imax; ++i)
 				{
-					FreeTypePluginTextArea ftpta = freeTypeTextAreaChilren[i];
+					FreeTypePluginTextArea ftpta = freeTypeTextAreaChildren[i];
 					Color col = ftpta.InitialColor;
 					col.a = 0f;
 					TweenColor tc = TweenColor.Begin(ftpta.gameObject, animSpeed, col);
@@ -643,7 +643,7 @@ using UnityEngine;
 	/// </summary>
 	private Vector3 getPositionBasedOnLayout(int itemIndex, float bgPaddingX, float paddingX, float y, List<PieFTPTextArea> labels)
 	{
-		var vec3 = new Vector3(bgPaddingX + paddingX, y, -1f);
+		var itemPosition = new Vector3(bgPaddingX + paddingX, y, -1f);
 		
 		if(layoutIsGrid) {
 			previousIndexToUse = itemDirectionIsHorizontal ? itemIndex - (int)MaxItemsPerRow : itemIndex - (int)MaxItemsPerColumn;
@@ -653,10 +653,10 @@ using UnityEngine;
 				if(itemDirectionIsHorizontal) {
 					// First-row items step right by ColumnWidth at y 0. Later rows sit padding.y
 					// below the item one row earlier.
-					firstItemX = itemIndex == 0 ? vec3.x : labels[itemIndex - 1].cachedTransform.localPosition.x + ColumnWidth;
+					firstItemX = itemIndex == 0 ? itemPosition.x : labels[itemIndex - 1].cachedTransform.localPosition.x + ColumnWidth;
 					firstItemY = 0;
 				} else {
-					firstItemX = vec3.x;
+					firstItemX = itemPosition.x;
 					firstItemY = itemIndex == 0 ? 0 : labels[itemIndex - 1].cachedTransform.localPosition.y - padding.y;
 				}
 			} else {
@@ -672,10 +672,10 @@ using UnityEngine;
 			layoutX = isItemInFirstRowOrColumn ? firstItemX : nonFirstItemX;
 			layoutY = isItemInFirstRowOrColumn ? firstItemY : nonFirstItemY;
 			
-			vec3 = new Vector3(layoutX, layoutY, vec3.z);
+			itemPosition = new Vector3(layoutX, layoutY, itemPosition.z);
 		}
 		
-		return vec3;
+		return itemPosition;
 	}
 	
 	/// <summary>
